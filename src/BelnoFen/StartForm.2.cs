@@ -14,7 +14,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using HID;
 
 namespace BelnoFen
 {
@@ -57,7 +56,7 @@ namespace BelnoFen
 
                 // Write in DB Changes
                 if(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex].Encoded)
-                    UpdateConvFile(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex]);
+                    UpdateConvFile(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], -1);
 
                 // Write new Data of Row in Conventionalgrid
                 FillConvDataGridRow(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], this.dataGridViewConv.CurrentCell.RowIndex);
@@ -74,7 +73,7 @@ namespace BelnoFen
 
             OpenFileDialog searchDialog = new OpenFileDialog();
 
-            searchDialog.InitialDirectory = this.Conv.ConvWorkplacePath.Remove(this.Conv.ConvWorkplacePath.Length - "System\\".Length);
+            searchDialog.InitialDirectory = Conv.ConvWorkplacePath.Remove(Conv.ConvWorkplacePath.Length - "System\\".Length);
             searchDialog.Filter = "Wav files (*.wav)|*.wav";
             searchDialog.Title = m_ResourceManager.GetString("Import");
 
@@ -85,10 +84,10 @@ namespace BelnoFen
                 if (fileInfo.Exists)
                 {
                     // Validating WAV file
-                    if (!ValidWavFile(fileInfo.FullName))
+                    if (!ValidWavFile(fileInfo.FullName, true))
                         return false;
 
-                    string rAux = this.Conv.ConvWorkplacePath.Remove(this.Conv.ConvWorkplacePath.Length - "System\\".Length) + fileInfo.Name;
+                    string rAux = Conv.ConvWorkplacePath.Remove(Conv.ConvWorkplacePath.Length - "System\\".Length) + fileInfo.Name;
                     if (!fileInfo.FullName.Equals(rAux) && !fileInfo.FullName.Equals(Conv.ConvWorkplacePath + fileInfo.Name))
                     {
                         // Ask if want to overwrite if file exists
@@ -134,7 +133,7 @@ namespace BelnoFen
                     }
 
                     // Write in DB Changes
-                    UpdateConvFile(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex]);
+                    UpdateConvFile(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], -1);
 
                     // Write new Data of Row in Conventionalgrid
                     FillConvDataGridRow(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], this.dataGridViewConv.CurrentCell.RowIndex);
@@ -149,7 +148,7 @@ namespace BelnoFen
         // Callback for the file selected by user
         private void recordedConvFileLocation(string path, bool encoded, bool recorded)
         {
-            this.ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex].inputFilePath = this.getRelativePath(this.Conv.ConvWorkplacePath, path);
+            this.ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex].inputFilePath = this.getRelativePath(Conv.ConvWorkplacePath, path);
             this.ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex].Encoded = encoded;
             if (recorded)
             {
@@ -162,7 +161,7 @@ namespace BelnoFen
                 }
             }
 
-            this.UpdateConvFile(this.ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex]);
+            this.UpdateConvFile(this.ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], -1);
             this.FillConvDataGridRow(this.ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], this.dataGridViewConv.CurrentCell.RowIndex);
 
             if (!TotalConvCount())
@@ -283,14 +282,14 @@ namespace BelnoFen
                     return true;
                 try
                 {
-                    System.IO.FileInfo note = new System.IO.FileInfo(this.Conv.ConvWorkplacePath + (string)this.dataGridViewConv[1, this.dataGridViewConv.CurrentCell.RowIndex].Value);
+                    System.IO.FileInfo note = new System.IO.FileInfo(Conv.ConvWorkplacePath + (string)this.dataGridViewConv[1, this.dataGridViewConv.CurrentCell.RowIndex].Value);
                     if (note.Exists)
                     {
                         ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex].inputFilePath =
                             (string)this.dataGridViewConv[1, this.dataGridViewConv.CurrentCell.RowIndex].Value;
 
                         // Write in DB Changes
-                        UpdateConvFile(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex]);
+                        UpdateConvFile(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], -1);
 
                         // Write new Data of Row in Conventionalgrid
                         FillConvDataGridRow(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], this.dataGridViewConv.CurrentCell.RowIndex);
@@ -320,7 +319,7 @@ namespace BelnoFen
         {
             if (Conv.AllowUpdates)
             {
-                this.Conv.HasBeenClicked = true;
+                Conv.HasBeenClicked = true;
 
                 if (this.dataGridViewConv.CurrentCell.RowIndex >= ConvConfig.Files.Length)
                 {
@@ -361,7 +360,7 @@ namespace BelnoFen
 
                             // Write in DB Changes
                             if (ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex].Encoded)
-                                UpdateConvFile(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex]);
+                                UpdateConvFile(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], -1);
 
                             // Write new Data of Row in Conventionalgrid
                             FillConvDataGridRow(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], this.dataGridViewConv.CurrentCell.RowIndex);
@@ -379,7 +378,7 @@ namespace BelnoFen
         {
             if (Conv.AllowUpdates)
             {
-                this.Conv.HasBeenClicked = true;
+                Conv.HasBeenClicked = true;
 
                 if (this.dataGridViewConv.CurrentCell.RowIndex >= ConvConfig.Files.Length || e.RowIndex == -1)
                     return;
@@ -425,7 +424,7 @@ namespace BelnoFen
         // Event Listener for pressed key in the dataGrid
         private void dataGridViewConv_KeyDown(object sender, KeyEventArgs e){
             if (Conv.AllowUpdates){
-                this.Conv.HasBeenClicked = true;
+                Conv.HasBeenClicked = true;
 
                 // Delete
                 if (e.KeyCode.Equals(Keys.Delete))
@@ -484,7 +483,7 @@ namespace BelnoFen
         private void dataGridViewConv_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e){
             if (Conv.AllowUpdates)
             {
-                this.Conv.HasBeenClicked = true;
+                Conv.HasBeenClicked = true;
 
                 if (this.dataGridViewConv.CurrentCell.RowIndex >= ConvConfig.Files.Length || e.RowIndex == -1)
                     return;

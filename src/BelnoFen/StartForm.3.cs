@@ -11,11 +11,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Xml;
 using System.Xml.Serialization;
-using GDB = globals.GDB;
-using RC = globals.Rc;
-using USB_CMD = globals.UsbCommands;
 using System.Globalization;
-using RS232;
 
 namespace BelnoFen
 {

@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Collections;
 using System.Resources;
 using System.Threading;
-using HID;
 
 
 namespace BelnoFen

@@ -195,7 +195,7 @@ namespace BelnoFen
                 MainDB.ClearDeviceUSBList();
             }
 
-            DataGridViewCellStyle plain = new DataGridViewCellStyle();
+            DataGridViewCellStyle plain = new DataGridViewCellStyle(dataGridViewPlugged.DefaultCellStyle);
             DataGridViewCellStyle alt = new DataGridViewCellStyle();
 
             alt.BackColor = Color.FromArgb(237, 243, 254);

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,45 +7,24 @@ namespace BelnoFen.Tests
 {
 	public class StartFormTests
 	{
-		static T Field<T>(object form, string name)
-		{
-			return (T)typeof(StartForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-		}
-
-		// the program lists its languages from the culture folders beside the running
-		// executable, which here is the test host: give it the program's en folder
-		static void CultureFolderBesideHost()
-		{
-			string en = Path.Combine(Application.StartupPath, "en");
-			if (!File.Exists(Path.Combine(en, "App.resources.dll")))
-			{
-				Directory.CreateDirectory(en);
-				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "en", "App.resources.dll"), Path.Combine(en, "App.resources.dll"));
-			}
-		}
-
 		[Fact]
 		public void MainWindowOpensWithItsTabsGridsAndLanguage()
 		{
-			CultureFolderBesideHost();
-			using (StartForm form = new StartForm(new string[] { "en" }))
+			using (StartForm form = Window.Open("en"))
 			{
-				form.Show();   // raises Load
-				Application.DoEvents();
+				Assert.Equal("Voice", Window.Field<TabPage>(form, "tabPageVOICE").Text);
+				Assert.Equal("SMS", Window.Field<TabPage>(form, "tabPageSMS").Text);
+				Assert.Equal("Interface", Window.Field<TabPage>(form, "tabPageINTERFACE").Text);
+				Assert.Equal("GPRS", Window.Field<TabPage>(form, "tabPageGPRS").Text);
+				Assert.Equal("Logger", Window.Field<TabPage>(form, "tabPageLOGGER").Text);
 
-				Assert.Equal("Voice", Field<TabPage>(form, "tabPageVOICE").Text);
-				Assert.Equal("SMS", Field<TabPage>(form, "tabPageSMS").Text);
-				Assert.Equal("Interface", Field<TabPage>(form, "tabPageINTERFACE").Text);
-				Assert.Equal("GPRS", Field<TabPage>(form, "tabPageGPRS").Text);
-				Assert.Equal("Logger", Field<TabPage>(form, "tabPageLOGGER").Text);
-
-				DataGridView voice = Field<DataGridView>(form, "dataGridViewConv");
+				DataGridView voice = Window.Field<DataGridView>(form, "dataGridViewConv");
 				Assert.Equal(11, voice.Rows.Count);
 				Assert.Equal("Startup", voice[0, 0].Value);
-				Assert.Equal(50, Field<DataGridView>(form, "dataGridViewSMS_1").Rows.Count);
-				Assert.Equal(7, Field<DataGridView>(form, "dataGridViewPlugged").Columns.Count);
+				Assert.Equal(50, Window.Field<DataGridView>(form, "dataGridViewSMS_1").Rows.Count);
+				Assert.Equal(7, Window.Field<DataGridView>(form, "dataGridViewPlugged").Columns.Count);
 
-				ToolStripMenuItem language = Field<ToolStripMenuItem>(form, "SettingsToolStripMenuItem");
+				ToolStripMenuItem language = Window.Field<ToolStripMenuItem>(form, "SettingsToolStripMenuItem");
 				Assert.Equal("Language", language.Text);
 				Assert.NotNull(language.DropDownItems[0].Image);
 

@@ -13,6 +13,11 @@ namespace CalneTia {
     /// </summary>
     public partial class StartForm : Form {
 
+        [STAThread]
+        static void Main(string[] args) {
+            Application.Run(new StartForm(args));
+        }
+
         /// <summary>
         /// Save project.
         /// </summary>

@@ -556,7 +556,7 @@ namespace BelnoFen
 			updateDataLoggerDB();
 			updateGPRS_DB();
 
-			if (MainDB.WorkspacePath.Contains("System\\Generic.xml") == true)
+			if (MainDB.WorkspacePath.Contains("System" + Path.DirectorySeparatorChar + "Generic.xml") == true)
 			{
 				NameQuery form = new NameQuery(m_ResourceManager.GetString("ProjectName"),
 				                               m_ResourceManager.GetString("OK"),
@@ -592,7 +592,7 @@ namespace BelnoFen
 					//file name
 					FileInfo fInfo = new FileInfo(dirInfo.FullName + "\\" + WorkspacePATH);
 
-					if (fInfo.FullName.Contains("System\\Generic.xml") == true) {
+					if (fInfo.FullName.Contains("System" + Path.DirectorySeparatorChar + "Generic.xml") == true) {
 						MessageBox.Show(m_ResourceManager.GetString("NotAllowed"),
 						                m_ResourceManager.GetString("Attention"),
 						                MessageBoxButtons.OK, MessageBoxIcon.Hand);

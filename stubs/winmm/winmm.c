@@ -17,6 +17,8 @@
 #include <string.h>
 #include <strings.h>
 #include <time.h>
+#include <dirent.h>
+#include <unistd.h>
 
 #define MAXDEV 16
 
@@ -77,6 +79,43 @@ static int mode(struct device *d)
 	return d->mode;
 }
 
+/* names are not case-sensitive on Windows: take each part of the path as it stands on disk */
+static void nocase(char *path)
+{
+	char *name = path, *end, keep;
+	struct dirent *e;
+	DIR *dir;
+	if (access(path, F_OK) == 0)
+		return;
+	while (*name) {
+		if (*name == '/') {
+			name++;
+			continue;
+		}
+		end = name + strcspn(name, "/");
+		keep = *end;
+		*end = 0;
+		if (name == path)
+			dir = opendir(".");
+		else if (name == path + 1)
+			dir = opendir("/");
+		else {
+			name[-1] = 0;
+			dir = opendir(path);
+			name[-1] = '/';
+		}
+		while (dir && (e = readdir(dir)))
+			if (!strcasecmp(e->d_name, name)) {
+				strcpy(name, e->d_name);
+				break;
+			}
+		if (dir)
+			closedir(dir);
+		*end = keep;
+		name = end;
+	}
+}
+
 /* Windows path as given (backslashes, maybe quoted) to a path here */
 static void unixpath(char *path)
 {
@@ -89,6 +128,7 @@ static void unixpath(char *path)
 	for (p = path; *p; p++)
 		if (*p == '\\')
 			*p = '/';
+	nocase(path);
 }
 
 static uint32_t le(const unsigned char *b, int n)

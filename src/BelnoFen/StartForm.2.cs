@@ -262,7 +262,9 @@ namespace BelnoFen
             {
                 ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex].FileType =
                         (string)this.dataGridViewConv[0, this.dataGridViewConv.CurrentCell.RowIndex].Value;
+                Conv.AllowUpdates = false;
                 this.FillConvDataGridRow(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], this.dataGridViewConv.CurrentCell.RowIndex);
+                Conv.AllowUpdates = true;
                 return true;
             }
 

@@ -490,7 +490,6 @@ namespace BelnoFen
 			this.typeDataGridViewTextBoxColumn.DataPropertyName = "Type";
 			this.typeDataGridViewTextBoxColumn.HeaderText = "Type";
 			this.typeDataGridViewTextBoxColumn.Name = "typeDataGridViewTextBoxColumn";
-			this.typeDataGridViewTextBoxColumn.ReadOnly = true;
 			// 
 			// fileDataGridViewTextBoxColumn
 			// 

@@ -201,6 +201,18 @@ namespace BelnoFen.Tests
 		}
 
 		[Fact]
+		public void TypingATypeRenamesTheRow()
+		{
+			using (StartForm form = Open(Device15))
+			{
+				Change(form, 0, 1, "Door bell");
+				Assert.Equal("Door bell", Config(form).Files[1].FileType);
+				Window.Answer(DialogResult.No);
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void PlayingARowAndAllRowsPlaysTheirFiles()
 		{
 			using (StartForm form = Open(Device15))

@@ -432,6 +432,10 @@ namespace BelnoFen
 		{
 			[XmlElement("Server_GPRS1")]
 			public string Server_GPRS1 = "";
+			[XmlElement("Server_GPRS2")]
+			public string Server_GPRS2 = "";
+			[XmlElement("Server_GPRS3")]
+			public string Server_GPRS3 = "";
 			[XmlElement("APN")]
 			public string APN = "";
 			[XmlElement("User")]

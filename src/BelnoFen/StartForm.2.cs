@@ -717,6 +717,7 @@ namespace BelnoFen
                 content = state.sb.ToString();
                 if (content.IndexOf("<EOF>") > -1)
                 {
+                    GPRSForm.AppendText(content);
                     // All the data has been read from the
                     // client. Echo the data back to the client.
                     Send(handler, content);
@@ -786,8 +787,8 @@ namespace BelnoFen
         public void updateGPRS_DB()
         {
             MainDB.GPRS_Config.Server_GPRS1 = this.textBoxGPRS1.Text;
-            MainDB.GPRS_Config.Server_GPRS1 = this.textBoxGPRS2.Text;
-            MainDB.GPRS_Config.Server_GPRS1 = this.textBoxGPRS3.Text;
+            MainDB.GPRS_Config.Server_GPRS2 = this.textBoxGPRS2.Text;
+            MainDB.GPRS_Config.Server_GPRS3 = this.textBoxGPRS3.Text;
             MainDB.GPRS_Config.APN = this.textBoxAPN.Text;
             MainDB.GPRS_Config.User = this.textBoxUSER.Text;
             MainDB.GPRS_Config.Password = this.textBoxPASS.Text;
@@ -796,14 +797,23 @@ namespace BelnoFen
         public void fill_GPRS_With_DB()
         {
             this.textBoxGPRS1.Text = MainDB.GPRS_Config.Server_GPRS1;
-            this.textBoxGPRS2.Text = MainDB.GPRS_Config.Server_GPRS1;
-            this.textBoxGPRS3.Text = MainDB.GPRS_Config.Server_GPRS1;
+            this.textBoxGPRS2.Text = MainDB.GPRS_Config.Server_GPRS2;
+            this.textBoxGPRS3.Text = MainDB.GPRS_Config.Server_GPRS3;
             this.textBoxAPN.Text = MainDB.GPRS_Config.APN;
             this.textBoxUSER.Text = MainDB.GPRS_Config.User;
             this.textBoxPASS.Text = MainDB.GPRS_Config.Password;
         }
 
         #region GPRS Click Events
+
+        private static StartForm GPRSForm;
+
+        private void buttonStartGPRS_Click(object sender, EventArgs e)
+        {
+            GPRSForm = this;
+            thrdEngine = new Thread(new ThreadStart(StartListening));
+            thrdEngine.Start();
+        }
 
         private void buttonReadGPRSConfig_Click(object sender, EventArgs e)
         {

@@ -153,7 +153,7 @@ namespace BelnoFen
 				
 				textBoxLoggerData.Text += dados2;
 
-				progressBarLogger.Value = (memory_pointer - 0x338000) * 100 / 0x9FFFF; // 655359
+				progressBarLogger.Value = (memory_pointer - 0x338000) * 100 / 0xC7FFF; // 819199
 				Application.DoEvents();
 
 			textBoxLoggerData.Text += "\r\n *** END ***\r\n";
@@ -240,7 +240,7 @@ namespace BelnoFen
 				
 				textBoxLoggerData.Text += dados2;
 
-				progressBarLogger.Value = (i - 0x338000) * 100 / 0x9FFFF; // 655359
+				progressBarLogger.Value = (i - 0x338000) * 100 / 0xC7FFF; // 819199
 				Application.DoEvents();
 
 				if (InterruptLoggerFlag) break;

@@ -1010,6 +1010,7 @@ namespace BelnoFen
 			this.buttonStartGPRS.TabIndex = 15;
 			this.buttonStartGPRS.Text = "Start";
 			this.buttonStartGPRS.UseVisualStyleBackColor = true;
+			this.buttonStartGPRS.Click += new System.EventHandler(this.buttonStartGPRS_Click);
 			// 
 			// buttonSendDataGPRS
 			// 

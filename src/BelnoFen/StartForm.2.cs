@@ -262,9 +262,7 @@ namespace BelnoFen
             {
                 ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex].FileType =
                         (string)this.dataGridViewConv[0, this.dataGridViewConv.CurrentCell.RowIndex].Value;
-                Conv.AllowUpdates = false;
                 this.FillConvDataGridRow(ConvConfig.Files[this.dataGridViewConv.CurrentCell.RowIndex], this.dataGridViewConv.CurrentCell.RowIndex);
-                Conv.AllowUpdates = true;
                 return true;
             }
 
@@ -414,9 +412,9 @@ namespace BelnoFen
                         return;
                     case 3: EditConvClicked(); return;
                     case 4: return;
-                    case 5: return;
+                    case 5: dataGridViewConv_CurrentCellDirtyStateChanged(sender, e); return;   // Mono raises no CurrentCellDirtyStateChanged for a ticked box
                     case 6: return;
-                    case 7: return;
+                    case 7: dataGridViewConv_CurrentCellDirtyStateChanged(sender, e); return;
                     case 8: return;
                     case 9: PlayConvClicked(); return;
                 }
@@ -473,7 +471,7 @@ namespace BelnoFen
                     case 3: return;
                     case 4: return;
                     case 5: return;
-                    case 6: return;
+                    case 6: RepeatConvColumnSelected(); return;   // Mono raises no CurrentCellDirtyStateChanged for a chosen Repeat
                     case 7: return;
                     case 8: return;
                     case 9: return;

@@ -652,6 +652,8 @@ namespace BelnoFen
         {
             if (dataGridViewConv.RowCount == 0)
                 return;
+            bool oldAllowUpdates = Conv.AllowUpdates;
+            Conv.AllowUpdates = false; // the grid raises CellValueChanged for the values set here
             dataGridViewConv[(int)AudioFilesListViewColumns.Type, Index].Value = AudioFile.FileType;
             if (!AudioFile.inputFilePath.Equals("DEFAULT"))
             {
@@ -692,6 +694,7 @@ namespace BelnoFen
             DataGridViewCellStyle alt = new DataGridViewCellStyle();
             dataGridViewConv.AlternatingRowsDefaultCellStyle = alt;
             alt.BackColor = Color.FromArgb(237, 243, 254);
+            Conv.AllowUpdates = oldAllowUpdates;
         }
 
         private void ReplaceConvStringPlay(string keycode)

@@ -94,12 +94,13 @@ namespace BelnoFen.Tests
 			Window.Call(form, "dataGridViewConv_CellContentClick", Grid(form), new DataGridViewCellEventArgs(column, row));
 		}
 
-		// checks or sets a cell of the voice grid, as the grid reports the change
+		// checks or sets a cell of the voice grid, as a click on it does under Mono: the grid raises
+		// CellValueChanged for the new value, then CellContentClick, and no CurrentCellDirtyStateChanged
 		static void Change(StartForm form, int column, int row, object value)
 		{
 			Grid(form).CurrentCell = Grid(form)[column, row];
 			Grid(form)[column, row].Value = value;
-			Window.Call(form, "dataGridViewConv_CurrentCellDirtyStateChanged", Grid(form), EventArgs.Empty);
+			Window.Call(form, "dataGridViewConv_CellContentClick", Grid(form), new DataGridViewCellEventArgs(column, row));
 		}
 
 		internal static void Import(StartForm form, int row, string wav)

@@ -72,11 +72,11 @@ namespace BelnoFen
 
 				try
 				{
-					FileInfo decodedFile = new FileInfo(inputFile.FullName.Remove(inputFile.FullName.Length - 4) + "decoded.wav");
+					FileInfo decodedFile = new FileInfo(inputFile.FullName.Remove(inputFile.FullName.Length - 4) + "DECODED.wav");
 
 					if (decodedFile.Exists == true)
 					{
-						DecodedPath = inputFile.FullName.Remove(inputFile.FullName.Length - 4) + "decoded.wav";
+						DecodedPath = inputFile.FullName.Remove(inputFile.FullName.Length - 4) + "DECODED.wav";
 					}
 				}
 				catch

@@ -297,5 +297,43 @@ namespace BelnoFen.Tests
 				form.Close();
 			}
 		}
+
+		[Fact]
+		public void EditFormEncodedChoiceEncodesTheRow()
+		{
+			using (StartForm form = Open(Device15))
+			{
+				Import(form, 1, Wav("bell.wav", 8000, 16, 1, 2));
+				Timer editing = new Timer();
+				editing.Interval = 300;
+				editing.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+					{
+						if (open is Edit)
+						{
+							RadioButton encoded = Window.Field<RadioButton>(open, "radioButtonEncoded");
+							if (!encoded.Checked)
+								encoded.Checked = true;
+							else
+							{
+								editing.Stop();
+								open.Close();
+							}
+						}
+					}
+				};
+				editing.Start();
+				Click(form, 3, 1);
+				editing.Dispose();
+				DB.SounderConfig.SoundItem row = Config(form).Files[1];
+				Assert.True(row.Encoded);
+				Assert.True(row.encodedFileSize > 0 && row.encodedFileSize < row.inputFileSize);
+				Assert.Equal(true, Grid(form)[7, 1].Value);
+				Assert.Equal(form.GetSizeString(row.encodedFileSize), Grid(form)[8, 1].Value);
+				Window.Answer(DialogResult.No);
+				form.Close();
+			}
+		}
 	}
 }

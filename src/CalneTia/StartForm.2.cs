@@ -24,6 +24,8 @@ namespace CalneTia
             {
                 return;
             }
+            bool oldAllowUpdates = Conv.AllowUpdates;
+            Conv.AllowUpdates = false; // the grid raises CellValueChanged for the values set here
 
             dataGridViewConv[0, Index].Value = AudioFile.FileType;
 
@@ -121,6 +123,7 @@ namespace CalneTia
                 dataGridViewConv[0, 1].Value = m_ResourceManager.GetString("ConvAlarm");
                 dataGridViewConv[0, 2].Value = m_ResourceManager.GetString("ConvPreAlarm");
             }
+            Conv.AllowUpdates = oldAllowUpdates;
         }
 
         // This resets the play icon on the DataGridView when playback is stopped
@@ -726,6 +729,11 @@ namespace CalneTia
                     case 3:
                         EditConvClicked();
                         break;
+                    case 5:
+                    case 7:
+                        // Mono raises no CurrentCellDirtyStateChanged: the ticked box is handled here
+                        dataGridViewConv_CurrentCellDirtyStateChanged(sender, e);
+                        break;
                     case 9:
                         PlayConvClicked();
                         break;
@@ -791,6 +799,9 @@ namespace CalneTia
                             break;
                         case 1:
                             this.EditFileConvRow();
+                            break;
+                        case 6:
+                            this.RepeatConvColumnSelected();
                             break;
                         default:
                             break;

@@ -24,7 +24,7 @@ namespace CalneTia {
         /// <returns>Successfully saved or not.</returns>
         private bool SaveProject() {
             // If system/generic.xml -> Show WinForm for project name
-            if (MainDB.WorkspacePath.Contains("System\\Generic.xml")) {
+            if (MainDB.WorkspacePath.Replace('/', '\\').Contains("System\\Generic.xml")) { // Mono writes the folder with /
                 NameQuery NameQuery = new NameQuery(m_ResourceManager.GetString("ProjectName"), m_ResourceManager.GetString("OK"), m_ResourceManager.GetString("CANCEL"));
                 NameQuery.setFileName = new NameQuery.SetFileName(this.GetProjectName);
                 bool hasBeenClicked = false;

@@ -737,8 +737,8 @@ namespace CalneTia
 
                 tabControlConv.SelectedIndex = 0;
                 tabControlAdd.SelectedIndex = 0;
-                ConvConfig = MainDB.ConvLanguages[0];
-                AddConfig = MainDB.AddLanguages[0];
+                ConvConfig = MainDB.ConvLanguages[MainDB.nLanguage - 1];
+                AddConfig = MainDB.AddLanguages[MainDB.nLanguage - 1];
                 if (MainDB.nLanguage == 1)
                 {
                     contextMenuStrip_Conv.Enabled = false;

@@ -385,10 +385,10 @@ namespace CalneTia
                 }
                 try
                 {
-                    FileInfo info3 = new FileInfo(info.FullName.Remove(info.FullName.Length - 4) + "decoded.wav");
+                    FileInfo info3 = new FileInfo(info.FullName.Remove(info.FullName.Length - 4) + "DECODED.wav");
                     if (info3.Exists)
                     {
-                        DecodedPath = info.FullName.Remove(info.FullName.Length - 4) + "decoded.wav";
+                        DecodedPath = info.FullName.Remove(info.FullName.Length - 4) + "DECODED.wav";
                     }
                 }
                 catch

@@ -204,6 +204,8 @@ namespace CalneTia.Tests
                 Assert.Equal("00:01", grid[4, 1].Value);
                 Assert.True(row.Encoded);
                 Assert.Equal(true, grid[7, 1].Value);
+                Assert.True(row.encodedFileSize > 0 && row.encodedFileSize < row.inputFileSize);
+                Assert.Equal(form.GetSizeString(row.encodedFileSize), grid[8, 1].Value);
                 Window.Answer(DialogResult.No);   // do not save the changes
                 form.Close();
             }

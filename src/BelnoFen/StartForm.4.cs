@@ -550,13 +550,13 @@ namespace BelnoFen
 			return encoding.GetBytes(str);
 		}
 
-		private bool SaveProject()
+		private bool SaveProject(bool saveAs = false)
 		{
 			updateInterfaceDB();
 			updateDataLoggerDB();
 			updateGPRS_DB();
 
-			if (MainDB.WorkspacePath.Contains("System" + Path.DirectorySeparatorChar + "Generic.xml") == true)
+			if (saveAs || MainDB.WorkspacePath.Contains("System" + Path.DirectorySeparatorChar + "Generic.xml") == true)
 			{
 				NameQuery form = new NameQuery(m_ResourceManager.GetString("ProjectName"),
 				                               m_ResourceManager.GetString("OK"),
@@ -607,6 +607,7 @@ namespace BelnoFen
 					string target = fInfo.DirectoryName + "\\_" + fInfo.Name.Remove(fInfo.Name.Length - 4);
 
 					CopyDir.Copy(source, target);
+					Conv.ConvWorkplacePath = target + "\\ConventionalConfig\\System\\";
 
 					// create
 					MainDB.Save(MainDB.WorkspacePath);

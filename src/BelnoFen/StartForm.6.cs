@@ -87,7 +87,7 @@ namespace BelnoFen
 
 		void toolStripMenuItemSaveAs_Click(object sender, EventArgs e)
 		{
-			SaveProject();
+			SaveProject(true);
 		}
 
 		void exitToolStripMenuItem_Click(object sender, EventArgs e)

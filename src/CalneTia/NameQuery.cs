@@ -21,7 +21,7 @@ namespace CalneTia
         private void buttonOK_Click(object sender, EventArgs e)
         {
             path = textBoxName.Text;
-            if (setFileName != null)
+            if (setFileName != null && path != "")
                 setFileName(path);
             this.Close();
         }

@@ -21,10 +21,11 @@ namespace CalneTia {
         /// <summary>
         /// Save project.
         /// </summary>
+        /// <param name="saveAs">Ask the project name and folder even for a named project.</param>
         /// <returns>Successfully saved or not.</returns>
-        private bool SaveProject() {
+        private bool SaveProject(bool saveAs = false) {
             // If system/generic.xml -> Show WinForm for project name
-            if (MainDB.WorkspacePath.Replace('/', '\\').Contains("System\\Generic.xml")) { // Mono writes the folder with /
+            if (saveAs || MainDB.WorkspacePath.Replace('/', '\\').Contains("System\\Generic.xml")) { // Mono writes the folder with /
                 NameQuery NameQuery = new NameQuery(m_ResourceManager.GetString("ProjectName"), m_ResourceManager.GetString("OK"), m_ResourceManager.GetString("CANCEL"));
                 NameQuery.setFileName = new NameQuery.SetFileName(this.GetProjectName);
                 bool hasBeenClicked = false;
@@ -59,8 +60,8 @@ namespace CalneTia {
                     string oldFilePath = oldWorkspaceFile.DirectoryName + "\\_" + oldWorkspaceFile.Name.Remove(oldWorkspaceFile.Name.Length - 4);
                     string newFilePath = file.DirectoryName + "\\_" + file.Name.Remove(file.Name.Length - 4);
                     CopyDir.Copy(oldFilePath, newFilePath);
-                    Conv.ConvWorkplacePath = MainDB.WorkspacePath;
-                    Add.AddWorkplacePath = MainDB.WorkspacePath;
+                    Conv.ConvWorkplacePath = newFilePath + "\\ConventionalConfig\\System\\";
+                    Add.AddWorkplacePath = newFilePath + "\\AddressableConfig\\System\\";
                     MainDB.Save(MainDB.WorkspacePath);
                     this.Focus();
                     Add.HasBeenClicked = false;

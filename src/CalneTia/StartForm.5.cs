@@ -134,7 +134,7 @@ namespace CalneTia
 
         private void toolStripMenuItemSaveAs_Click(object sender, EventArgs e)
         {
-            SaveProject();
+            SaveProject(true);
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)

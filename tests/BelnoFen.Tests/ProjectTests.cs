@@ -72,13 +72,27 @@ namespace BelnoFen.Tests
 				Assert.Contains("<Logger_Config>", text);
 				Assert.True(File.Exists(Path.Combine(folder, "Site", "_Site", "ConventionalConfig", "System", "saved.wav")));
 
-				// the question on closing saves to the same project without asking where
-				File.Delete(xml);
+				// a WAV chosen after the save goes into the saved project
 				VoiceTests.Import(form, 2, VoiceTests.Wav("later.wav", 8000, 16, 1, 1));
+				Assert.True(File.Exists(Path.Combine(folder, "Site", "_Site", "ConventionalConfig", "System", "later.wav")));
+
+				// Save As asks again and goes on in the new project, with its audio
+				Window.Answer("Copy");
+				VoiceTests.Pick(folder);
+				Window.Call(form, "toolStripMenuItemSaveAs_Click", null, EventArgs.Empty);
+				Assert.Equal(0, Window.Unanswered());
+				Assert.EndsWith("Copy.xml", form.Text);
+				Assert.True(File.Exists(Path.Combine(folder, "Copy", "_Copy", "ConventionalConfig", "System", "later.wav")));
+				VoiceTests.Change(form, 7, 2, true);
+				Assert.True(File.Exists(Path.Combine(folder, "Copy", "_Copy", "ConventionalConfig", "System", Window.Field<DB.SounderConfig>(form, "ConvConfig").Files[2].encodedFilePath)));
+
+				// the question on closing saves to the same project without asking where
+				xml = Path.Combine(folder, "Copy", "Copy.xml");
+				File.Delete(xml);
 				Window.Answer(DialogResult.Yes);
 				form.Close();
 				Assert.Equal(0, Window.Unanswered());
-				Assert.Contains("<inputFilePath>later.wav</inputFilePath>", File.ReadAllText(xml));
+				Assert.Contains("<Encoded>true</Encoded>", File.ReadAllText(xml));
 			}
 		}
 	}

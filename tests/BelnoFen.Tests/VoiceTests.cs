@@ -96,7 +96,7 @@ namespace BelnoFen.Tests
 
 		// checks or sets a cell of the voice grid, as a click on it does under Mono: the grid raises
 		// CellValueChanged for the new value, then CellContentClick, and no CurrentCellDirtyStateChanged
-		static void Change(StartForm form, int column, int row, object value)
+		internal static void Change(StartForm form, int column, int row, object value)
 		{
 			Grid(form).CurrentCell = Grid(form)[column, row];
 			Grid(form)[column, row].Value = value;

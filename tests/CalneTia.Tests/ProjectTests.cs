@@ -24,9 +24,24 @@ namespace CalneTia.Tests
                 DataGridView grid = Window.Field<DataGridView>(form, "dataGridViewConv");
                 Project.Import(form, 1, Project.Wav("alarm.wav", 8000, 2));
 
-                // the question on closing saves: name, then folder
-                Window.Answer(DialogResult.Yes, "fire");
+                // OK with no name leaves the project as it was
+                Window.Answer("");
+                Window.Call(form, "toolStripMenuItemSave_Click", null, EventArgs.Empty);
+                Window.Call(form, "updateUI");
+                Assert.Equal(" CalneTia Voice Loader - Generic.xml", form.Text);
+
+                // the first Save asks the name, then the folder, and the rows go on in the saved project
+                Window.Answer("fire");
                 Project.AnswerDialog(folder);
+                Window.Call(form, "toolStripMenuItemSave_Click", null, EventArgs.Empty);
+                Assert.Equal(0, Window.Unanswered());
+                Project.Click(grid, 7, 1);
+                Assert.Equal("8 Kb", grid[8, 1].Value);
+                Assert.True(File.Exists(Path.Combine(folder, "fire", "_fire", "ConventionalConfig", "System", Project.Conv().Files[1].encodedFilePath)));
+                Project.Click(grid, 7, 1);
+
+                // the question on closing saves in place
+                Window.Answer(DialogResult.Yes);
                 form.Close();
                 Assert.Equal(0, Window.Unanswered());
             }
@@ -49,6 +64,18 @@ namespace CalneTia.Tests
                 Project.Data().ConvLanguages[4].LanguageName = "English";
                 Window.Call(form, "toolStripMenuItemSave_Click", null, EventArgs.Empty);
                 Assert.Contains("<LanguageName>English</LanguageName>", File.ReadAllText(xml));
+
+                // Save As asks again and goes on in the new project, with its audio
+                Window.Answer("water");
+                Project.AnswerDialog(folder);
+                Window.Call(form, "toolStripMenuItemSaveAs_Click", null, EventArgs.Empty);
+                Assert.Equal(0, Window.Unanswered());
+                Assert.Equal(" CalneTia Voice Loader - water.xml", form.Text);
+                Assert.True(File.Exists(Path.Combine(folder, "water", "water.xml")));
+                Project.Click(grid, 7, 1);
+                Assert.Equal("8 Kb", grid[8, 1].Value);
+                Assert.True(File.Exists(Path.Combine(folder, "water", "_water", "ConventionalConfig", "System", "alarm.wav")));
+                Window.Answer(DialogResult.No);
                 form.Close();
             }
         }

@@ -399,6 +399,8 @@ namespace BelnoFen
         #region Blocking
         void BlockAllExcept(BlockOptions Ignore)
         {
+            bool enabled = Enabled;
+            Enabled = true;   // Mono disables the owner of a dialog, and with it what each control reads
             BakState.ConvAllowUpdates           = Conv.AllowUpdates;
             BakState.buttonLoadConvEnabled      = buttonLoadConv.Enabled;
             BakState.dataGridViewConvReadOnly   = dataGridViewConv.ReadOnly;
@@ -422,6 +424,7 @@ namespace BelnoFen
 
             BakState.buttonGPRSWrite            = buttonWriteGPRSConfig.Enabled;
             BakState.buttonGPRSRead             = buttonReadGPRSConfig.Enabled;
+            Enabled = enabled;
 
             Conv.AllowUpdates = false;
             BlockButtonsExcept(BlockOptions.None);

@@ -732,6 +732,7 @@ namespace BelnoFen
 			    numberOfTotalConvItems != uSBDeviceListDataSet_Conv.USB_Devices.Count)
 			{
 				Conv.CheckedDevices = numberOfCheckedConvItems;
+				uSB_DevicesDataGridView_Conv.EndEdit();   // Mono commits a clicked box into its cleared row and loses the grid's rows
 				uSBDeviceListDataSet_Conv.USB_Devices.Clear();
 				
 				foreach (DB.USBDevice item in MainDB.PluggedDevices)

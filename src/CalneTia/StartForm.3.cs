@@ -563,12 +563,15 @@ namespace CalneTia
         private void BlockAll()
         {
             // Save States
+            bool enabled = Enabled;
+            Enabled = true; // Mono disables the owner of a dialog, and with it what each control reads
             BakState.AddAllowUpdates = Add.AllowUpdates;
             BakState.ConvAllowUpdates = Conv.AllowUpdates;
             BakState.buttonLoadAddEnabled = buttonLoadAdd.Enabled;
             BakState.buttonLoadConvEnabled = buttonLoadConv.Enabled;
             BakState.dataGridViewAddReadOnly = dataGridViewAdd.ReadOnly;
             BakState.dataGridViewConvReadOnly = dataGridViewConv.ReadOnly; 
+            Enabled = enabled;
             // Block all
         
             Add.AllowUpdates = false;

@@ -38,6 +38,30 @@ namespace BelnoFen.Tests
 		}
 
 		[Fact]
+		public void DeviceUntickedAndTickedAgainInTheVoiceListTakesTheUpload()
+		{
+			using (StartForm form = VoiceTests.Open(VoiceTests.Device15))
+			{
+				string device = Memory(Path.Combine(Environment.GetEnvironmentVariable("HIDLIBRARY_DEVICES"), "dev0"), "1234");
+				DataGridView list = Window.Field<DataGridView>(form, "uSB_DevicesDataGridView_Conv");
+				foreach (bool check in new[] { false, true })
+				{
+					// a click on the box as the grid raises it: the box is edited, then CellContentClick
+					list.CurrentCell = list[1, 0];
+					Window.Call(list, "OnCellContentClick", new DataGridViewCellEventArgs(1, 0));
+					Window.Call(form, "timer1_Tick", null, EventArgs.Empty);
+					Assert.Equal(1, list.Rows.Count);
+					Assert.Equal(check, list[1, 0].Value);
+				}
+				Window.Answer("1234", DialogResult.OK);
+				Window.Call(form, "buttonLoadConv_Click", null, EventArgs.Empty);
+				Assert.Equal(0, Window.Unanswered());
+				Assert.Contains("#Nf0b", File.ReadAllText(Path.Combine(device, "CFG")));
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void LoadWithNoDeviceCheckedSaysSo()
 		{
 			using (StartForm form = VoiceTests.Open(VoiceTests.Device15))

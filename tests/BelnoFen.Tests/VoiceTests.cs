@@ -109,6 +109,30 @@ namespace BelnoFen.Tests
 			Click(form, 2, row);
 		}
 
+		// opens the Edit form of a row, does the steps on it one at a time, then closes it
+		static void EditRow(StartForm form, int row, params Action<Form>[] steps)
+		{
+			int step = 0;
+			Timer editing = new Timer();
+			editing.Interval = 300;
+			editing.Tick += delegate
+			{
+				Form edit = Application.OpenForms.OfType<Edit>().FirstOrDefault();
+				if (edit == null)
+					return;
+				if (step < steps.Length)
+					steps[step++](edit);
+				else
+				{
+					editing.Stop();
+					edit.Close();
+				}
+			};
+			editing.Start();
+			Click(form, 3, row);
+			editing.Dispose();
+		}
+
 		[Fact]
 		public void PluggedDeviceIsListedAndItsCheckBoxFollows()
 		{
@@ -263,31 +287,7 @@ namespace BelnoFen.Tests
 		{
 			using (StartForm form = Open(Device15))
 			{
-				int step = 0;
-				Timer editing = new Timer();
-				editing.Interval = 300;
-				editing.Tick += delegate
-				{
-					foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
-					{
-						if (open is Edit)
-						{
-							if (step == 0)
-								Window.Field<Button>(open, "buttonRec").PerformClick();
-							else if (step == 1)
-								Window.Field<Button>(open, "buttonStop").PerformClick();
-							else
-							{
-								editing.Stop();
-								open.Close();
-							}
-							step++;
-						}
-					}
-				};
-				editing.Start();
-				Click(form, 3, 2);
-				editing.Dispose();
+				EditRow(form, 2, edit => Window.Field<Button>(edit, "buttonRec").PerformClick(), edit => Window.Field<Button>(edit, "buttonStop").PerformClick());
 				DB.SounderConfig.SoundItem row = Config(form).Files[2];
 				Assert.StartsWith("Record", row.inputFilePath);
 				Assert.True(row.inputFileSize > 0);
@@ -299,33 +299,26 @@ namespace BelnoFen.Tests
 		}
 
 		[Fact]
+		public void ButtonsAreEnabledAgainAfterTheEditFormPlays()
+		{
+			using (StartForm form = Open(Device15))
+			{
+				Import(form, 1, Wav("hear.wav", 8000, 16, 1, 1));
+				EditRow(form, 1, edit => Window.Field<Button>(edit, "buttonPlay").PerformClick());
+				Assert.True(Window.Field<Button>(form, "buttonLoadConv").Enabled);
+				Assert.True(Window.Field<Button>(form, "buttonReadConfigSMS").Enabled);
+				Window.Answer(DialogResult.No);
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void EditFormEncodedChoiceEncodesTheRow()
 		{
 			using (StartForm form = Open(Device15))
 			{
 				Import(form, 1, Wav("bell.wav", 8000, 16, 1, 2));
-				Timer editing = new Timer();
-				editing.Interval = 300;
-				editing.Tick += delegate
-				{
-					foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
-					{
-						if (open is Edit)
-						{
-							RadioButton encoded = Window.Field<RadioButton>(open, "radioButtonEncoded");
-							if (!encoded.Checked)
-								encoded.Checked = true;
-							else
-							{
-								editing.Stop();
-								open.Close();
-							}
-						}
-					}
-				};
-				editing.Start();
-				Click(form, 3, 1);
-				editing.Dispose();
+				EditRow(form, 1, edit => Window.Field<RadioButton>(edit, "radioButtonEncoded").Checked = true);
 				DB.SounderConfig.SoundItem row = Config(form).Files[1];
 				Assert.True(row.Encoded);
 				Assert.True(row.encodedFileSize > 0 && row.encodedFileSize < row.inputFileSize);

@@ -206,6 +206,7 @@ namespace CalneTia.Tests
                 Assert.Equal(true, grid[7, 1].Value);
                 Assert.True(row.encodedFileSize > 0 && row.encodedFileSize < row.inputFileSize);
                 Assert.Equal(form.GetSizeString(row.encodedFileSize), grid[8, 1].Value);
+                Assert.True(Window.Field<Button>(form, "buttonLoadConv").Enabled);   // the Edit form hands the buttons back
                 Window.Answer(DialogResult.No);   // do not save the changes
                 form.Close();
             }

@@ -87,7 +87,7 @@ namespace CalneTia
                             num6 = -32767;
                         }
                         num2 = this.Encode((short)num6);
-                        num4 -= 4;
+                        num4 = (num4 > 4) ? num4 - 4 : 0;
                         num3 = (byte)(((num << 4) & 240) | (num2 & 15));
                         buffer[0] = num3;
                         stream2.Write(buffer, 0, 1);
@@ -112,9 +112,10 @@ namespace CalneTia
                     stream.Close();
                     stream.Dispose();
                     stream = null;
+                    return true;
                 }
             }
-            return true;
+            return false;
         }
 
         private byte Encode(short sample)
@@ -280,6 +281,7 @@ namespace CalneTia
                     }
                     stream.Read(buffer, 0, 4);
                     num = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
+                    stream2.Write(buffer, 0, 4);
                     while ((num > 0) && (stream.Read(buffer, 0, 2) > 0))
                     {
                         num3 = (short)((buffer[0] & 0xff) | ((buffer[1] << 8) & 0xff00));
@@ -311,9 +313,10 @@ namespace CalneTia
                     info.Delete();
                     FileInfo info2 = new FileInfo(this.decodedFilePath);
                     File.Move(this.decodedFilePath, info2.FullName.Remove(info2.FullName.Length - 5) + ".wav");
+                    return true;
                 }
             }
-            return true;
+            return false;
         }
 
         private int Decode(byte code)

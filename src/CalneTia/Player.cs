@@ -172,11 +172,12 @@ namespace CalneTia
                 FileStream outStream = new FileStream(FilePath, FileMode.Create);
                 outStream.Write(data, 0, (int)sound.Length );
                 outStream.Close();
+                sound.Close();
             }
             if (!FileExists(FilePath))
             {
                 isStopAll = false;
-                isPlaying = true;
+                isPlaying = false;
                 return false;
             }
             StringBuilder shortPath = new StringBuilder(255);

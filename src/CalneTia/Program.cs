@@ -210,7 +210,7 @@ namespace CalneTia {
                     // Send a dummy query before the ID request
                     usbMainInterface.QUANOMEXProtocol_SendDummy(DummyTxLen, ref DummyTxBuffer, DummyRxLen, ref DummyRxBuffer, BaudRate);
 
-                    if (usbMainInterface.QUANOMEXProtocol_GetID(DummyTxLen, ref DummyTxBuffer, DummyRxLen, ref DummyRxBuffer, BaudRate)) {
+                    if (usbMainInterface.QUANOMEXProtocol_GetID(ref DummyTxLen, ref DummyTxBuffer, ref DummyRxLen, ref DummyRxBuffer, BaudRate)) {
                         byte[] MinorVersion = new byte[]{System.Convert.ToByte('G'), System.Convert.ToByte('C'), 
 													  System.Convert.ToByte('F'), System.Convert.ToByte('G')};
                         DummyTxBuffer[2] = 0;	// end of string
@@ -591,7 +591,11 @@ namespace CalneTia {
                             }
                             // Update normalization level
                             AudioDecoder.UpdateNormalization(Conv.ConvWorkplacePath + AudioFile.inputFilePath);
-                            AudioDecoder.EncodeFile(Conv.ConvWorkplacePath.Remove(Conv.ConvWorkplacePath.Length - ("\\System").Length) + AudioFile.inputFilePath);
+                            string source = Conv.ConvWorkplacePath.Remove(Conv.ConvWorkplacePath.Length - ("\\System").Length) + AudioFile.inputFilePath;
+                            if (!FileExists(source)) {
+                                System.IO.File.Copy(Conv.ConvWorkplacePath + AudioFile.inputFilePath, source);
+                            }
+                            AudioDecoder.EncodeFile(source);
                             AudioFile.encodedFilePath = getRelativePath(Conv.ConvWorkplacePath, AudioDecoder.encodedFilePath);
                             AudioFile.encodedFileSize = GetFileSize(Conv.ConvWorkplacePath + AudioFile.encodedFilePath);
                             AudioFile.decodedFilePath = getRelativePath(Conv.ConvWorkplacePath, AudioDecoder.decodedFilePath);

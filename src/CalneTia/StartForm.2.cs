@@ -341,10 +341,10 @@ namespace CalneTia
                     else if (dataGridViewConv.CurrentCell.RowIndex == 0 && !systemObject.FullName.Equals(newFile.Remove(newFile.Length - systemObject.Name.Length) + "USER_TONE.WAV"))
                     {
                         // Make sure to also normalize and reamplify when grab from the "System" folder
-                        short resultsWave = AudioDecoder.GetNormalization(newFile);
+                        short resultsWave = AudioDecoder.GetNormalization(systemObject.FullName);
                         if (resultsWave != 99)
                         {
-                            AudioDecoder.NormalizeFile(newFile, resultsWave);
+                            AudioDecoder.NormalizeFile(systemObject.FullName, resultsWave);
                         }
                         AudioDecoder.FileAmplification(systemObject.FullName, newFile.Remove(newFile.Length - systemObject.Name.Length) + "USER_TONE.WAV", 300);
                         newFile = newFile.Remove(newFile.Length - systemObject.Name.Length) + "USER_TONE.WAV";
@@ -405,12 +405,12 @@ namespace CalneTia
         private void recordedConvFileLocation(string path, bool encoded, bool recorded)
         {
             ConvConfig.Files[dataGridViewConv.CurrentCell.RowIndex].inputFilePath = getRelativePath(Conv.ConvWorkplacePath, path);
+            ConvConfig.Files[dataGridViewConv.CurrentCell.RowIndex].Encoded = encoded;
 
             if (dataGridViewConv.CurrentCell.RowIndex == 0)
             {
                 ConvConfig.Files[0].Encoded = false;
             }
-            ConvConfig.Files[dataGridViewConv.CurrentCell.RowIndex].Encoded = encoded;
 
             if (recorded)
             {
@@ -485,6 +485,7 @@ namespace CalneTia
             EditForm.SetDesktopLocation(this.Location.X + this.Size.Width / 3, this.Location.Y);
 
             EditForm.ShowDialog();
+            EditForm.Dispose();
             return true;
         }
 

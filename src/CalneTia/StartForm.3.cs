@@ -129,7 +129,7 @@ namespace CalneTia
                 i++;
             }
 
-            if( i.Equals(LanguagesArray.Count) && !done )
+            if( i.Equals(LanguagesArray.Count) && !done && i > 0 )
             {
                 SettingsToolStripMenuItem.DropDownItems[0].Image = System.Drawing.Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("CalneTia.Resources.check.png"));
             }
@@ -755,6 +755,7 @@ namespace CalneTia
                 }
                 else
                 {
+                    contextMenuStrip_Conv.Enabled = true;
                     contextMenuStrip_Conv.Items[0].Visible = false;
                     dataGridViewConv.AllowUserToAddRows = false;
                     dataGridViewConv.RowHeadersVisible = false;

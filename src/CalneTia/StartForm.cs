@@ -258,6 +258,7 @@ namespace CalneTia
                     ReloadMainDBWithAddressableConfig();
                     uSBDeviceListDataSet_Add.AddDataGridTable.Clear();
                     MessageBox.Show(m_ResourceManager.GetString("Restart"));
+                    return;
                 }
             }
             UpdateAddUI();

@@ -55,7 +55,7 @@ namespace CalneTia
             if (!info.Exists)
                 return;
 
-            FileStream stream = new FileStream(outputFilePath, FileMode.Open);
+            FileStream stream = new FileStream(outputFilePath, FileMode.Open, FileAccess.Read);
 
             // skip the header up to the size of the data chunk
             for (int skipped = 0; skipped < 40; skipped++)
@@ -82,8 +82,8 @@ namespace CalneTia
                     while (bytesRead == 2 && dataSize > 0)
                     {
                         dataSize -= 2;
-                        listRED.Add(sampleIndex++, sample);
                         sample = (short)(buffer[1] << 8 | buffer[0]);
+                        listRED.Add(sampleIndex++, sample);
                         if (sample > maxValue)
                             maxValue = sample;
                         if (sample < minValue)
@@ -101,8 +101,8 @@ namespace CalneTia
                     while (bytesRead == 2 && dataSize > 0)
                     {
                         dataSize -= 2;
-                        listBLUE.Add(sampleIndex++, sample);
                         sample = (short)(buffer[1] << 8 | buffer[0]);
+                        listBLUE.Add(sampleIndex++, sample);
                         bytesRead = stream.Read(buffer, 0, 2);
                     }
                     myPane.CurveList.Clear();

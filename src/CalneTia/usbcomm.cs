@@ -154,7 +154,7 @@ namespace CalneTia
         /// <summary>
         /// Retrieves Buffer ID and Version
         /// </summary>
-		public bool QUANOMEXProtocol_GetID(byte nbuffID, ref byte[] buffID, byte nbuffFWVersion, ref byte[] buffFWVersion, int Index)
+		public bool QUANOMEXProtocol_GetID(ref byte nbuffID, ref byte[] buffID, ref byte nbuffFWVersion, ref byte[] buffFWVersion, int Index)
 		{
 			try
 			{
@@ -538,7 +538,8 @@ namespace CalneTia
 					}
 				}
 
-				SendACK(ref crcResult, ref receiveData, ref sendData, Index);
+				if (SendACK(ref crcResult, ref receiveData, ref sendData, Index) != 1)
+					return 0;
 
 				Application.DoEvents();
 			}
@@ -663,7 +664,8 @@ namespace CalneTia
 						else
 							sendData[i + 4] = 0;
 
-					USBSend(CommState.HostSending, State, Data, ref sendData, ref receiveData, Index);
+					if (USBSend(CommState.HostSending, State, Data, ref sendData, ref receiveData, Index) != 1)
+						return 0;
 					
 					i = 0;
 					for (; i < 60; i++)

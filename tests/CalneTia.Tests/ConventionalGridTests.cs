@@ -154,6 +154,8 @@ namespace CalneTia.Tests
                 grid[1, 3].Value = "fire.wav";
                 Assert.Equal("fire.wav", Project.Conv().Files[3].inputFilePath);
                 Assert.Equal("16 Kb", grid[8, 3].Value);
+                Project.Click(grid, 7, 3);
+                Assert.Equal("4 Kb", grid[8, 3].Value);   // encoded from the work folder's own file
 
                 // with several languages a deleted row keeps its place and loses its file
                 grid.CurrentCell = grid[0, 3];

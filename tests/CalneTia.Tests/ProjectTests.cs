@@ -96,6 +96,17 @@ namespace CalneTia.Tests
                 old.AddAddLanguage(add);
                 string xml = Path.Combine(folder, "old.xml");
                 old.Save(xml);
+                string wide = Path.Combine(folder, "wide.xml");
+                Project.Data().Save(wide);
+
+                // kept with one language, then a project of five: the grid's menu is back
+                Window.Answer(DialogResult.No);
+                Project.AnswerDialog(xml);
+                Window.Call(form, "openToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.False(Window.Field<ContextMenuStrip>(form, "contextMenuStrip_Conv").Enabled);
+                Project.AnswerDialog(wide);
+                Window.Call(form, "openToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.True(Window.Field<ContextMenuStrip>(form, "contextMenuStrip_Conv").Enabled);
 
                 Window.Answer(DialogResult.Yes);
                 Project.AnswerDialog(xml);

@@ -61,6 +61,13 @@ namespace CalneTia.Tests
                 power += a * a;
             }
             Assert.True(error < power / 10, "decoded differs: " + error / power);
+
+            // an odd count of samples ends the data; a chunk after it is not encoded
+            string odd = Project.Wav("odd.wav", 8001, 1);
+            File.AppendAllText(odd, "LIST" + new string('x', 96));
+            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(odd), "System"));
+            codec.EncodeFile(odd);
+            Assert.Equal(4001, new FileInfo(codec.encodedFilePath).Length);
         }
     }
 }

@@ -43,6 +43,11 @@ namespace CalneTia.Tests
                 Assert.Equal("English", english.Text);
                 Assert.NotNull(english.Image);
 
+                // no language folder beside the program: the menu is left empty
+                Window.Field<System.Collections.IList>(form, "LanguagesArray").Clear();
+                Window.Call(form, "updateSelectedLanguage");
+                Assert.Empty(languages.DropDownItems);
+
                 form.Close();
             }
         }

@@ -254,6 +254,7 @@ namespace BelnoFen
 
 					// get file size
 					OriginalFile.Read(buff, 0, 4);
+					DecodedFile.Write(buff, 0, 4);
 
 					tempULong = (uint) (buff[0] & 0xFF) | (ushort) (((ushort)buff[1] << 8) & 0xFF00) | (uint) ((buff[2] << 16) & 0xFF0000) | (uint)((buff[3] << 24) & 0xFF000000);
 
@@ -296,10 +297,11 @@ namespace BelnoFen
 
 					FileInfo op = new FileInfo(decodedFilePath);
 					System.IO.File.Move(decodedFilePath, op.FullName.Remove(op.FullName.Length - 5) + ".wav");
+					return true;
 				}
 			}
 
-			return true;
+			return false;
 		}
 
 		public bool FileAmplification(string OriginalPath, string DestinationPath, short AmplificationFactor)
@@ -519,10 +521,11 @@ namespace BelnoFen
 					OriginalFile.Close(); 
 					OriginalFile.Dispose();
 					OriginalFile = null;
+					return true;
 				}
 			}
 
-			return true;
+			return false;
 		}
 
 		private byte Encode(short sample)

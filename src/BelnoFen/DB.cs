@@ -75,9 +75,10 @@ namespace BelnoFen
 			XmlSerializer serializer = new XmlSerializer(typeof(DB));
 			XmlWriterSettings settings = new XmlWriterSettings();
 			settings.NewLineHandling = NewLineHandling.Entitize;
-			XmlWriter writer = XmlWriter.Create(WorkspacePATH, settings);
-			serializer.Serialize(writer, this);
-			writer.Close();
+			using (XmlWriter writer = XmlWriter.Create(WorkspacePATH, settings))
+			{
+				serializer.Serialize(writer, this);
+			}
 		}
 
 		[XmlArray("Languages_Conventional_Config_List")]

@@ -172,15 +172,17 @@ namespace BelnoFen
                 FileStream outStream = new FileStream(FilePath, FileMode.Create);
                 outStream.Write(data, 0, (int)sound.Length );
                 outStream.Close();
+                sound.Close();
             }
             if (!FileExists(FilePath))
             {
                 isStopAll = false;
-                isPlaying = true;
+                isPlaying = false;
                 return false;
             }
             StringBuilder shortPath = new StringBuilder(255);
             GetShortPathName(FilePath, shortPath, shortPath.Capacity);
+            mciSendString("close wav0", ReturnData, 0, 0);
             mciSendString("open " + shortPath.ToString() + " alias wav0", ReturnData, 0, 0);
             mciSendString("play wav0", ReturnData, 0, 0);
             isStopAll=false;

@@ -18,11 +18,10 @@ namespace BelnoFen
 
             XmlSerializer ser = new XmlSerializer(typeof(ProgramData));
 
-            XmlWriter writer = XmlWriter.Create(path);
-
-            ser.Serialize(writer, this);
-
-            writer.Close();
+            using (XmlWriter writer = XmlWriter.Create(path))
+            {
+                ser.Serialize(writer, this);
+            }
         }
 
         public ProgramData()

@@ -88,7 +88,7 @@ namespace BelnoFen
                         return false;
 
                     string rAux = Conv.ConvWorkplacePath.Remove(Conv.ConvWorkplacePath.Length - "System\\".Length) + fileInfo.Name;
-                    if (!fileInfo.FullName.Equals(rAux) && !fileInfo.FullName.Equals(Conv.ConvWorkplacePath + fileInfo.Name))
+                    if (!fileInfo.FullName.Equals(rAux))
                     {
                         // Ask if want to overwrite if file exists
                         if (FileExists(rAux))
@@ -704,7 +704,16 @@ namespace BelnoFen
             Socket handler = state.workSocket;
 
             // Read data from the client socket.
-            int bytesRead = handler.EndReceive(ar);
+            int bytesRead = 0;
+            try
+            {
+                bytesRead = handler.EndReceive(ar);
+            }
+            catch (Exception e)
+            {
+                // the client reset or dropped the connection
+                Console.WriteLine(e.ToString());
+            }
 
             if (bytesRead > 0)
             {

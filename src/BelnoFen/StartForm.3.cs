@@ -293,12 +293,6 @@ namespace BelnoFen
             }
 
             MainPlayer.stopAll();
-            mainAppClosing.Set();
-            if (thrdEngine != null)
-            {   
-                //      wait for thrd to ack the event
-                thrdEngine.Join();
-            }
             
             //-------------Save project----------------
             if (Conv.HasBeenClicked)
@@ -314,6 +308,15 @@ namespace BelnoFen
                 }
             }
             //-----------End Save project--------------
+            if (e.Cancel)
+                return;   // the form stays open: its engine and logger go on
+
+            mainAppClosing.Set();
+            if (thrdEngine != null)
+            {   
+                //      wait for thrd to ack the event
+                thrdEngine.Join();
+            }
             InterruptLoggerFlag = true;
 
         }
@@ -561,6 +564,7 @@ namespace BelnoFen
         }
         public void fill_SMS_Datagrid()
         {
+            Boolean updates = Conv.AllowUpdates;
             Conv.AllowUpdates = false;
             Boolean saved = timer1.Enabled;
             timer1.Enabled = false;
@@ -583,7 +587,7 @@ namespace BelnoFen
                 dataGridViewSMS_1.Rows.Add("XCF" + i.ToString(), m_ResourceManager.GetString(nombre), MainDB.SMS_Config[i-1].SMS_MSG, 0x300000 + ((i - 1) * 4096));
 
             }
-            Conv.AllowUpdates = true;
+            Conv.AllowUpdates = updates;
             timer1.Enabled = saved;
         }
 
@@ -595,7 +599,7 @@ namespace BelnoFen
              
             if ((i >= 0) && (i < 51))
                 {
-                    MainDB.SMS_Config[e.RowIndex].SMS_MSG = (string)dataGridViewSMS_1.Rows[e.RowIndex].Cells[2].Value;
+                    MainDB.SMS_Config[e.RowIndex].SMS_MSG = Convert.ToString(dataGridViewSMS_1.Rows[e.RowIndex].Cells[2].Value);
                 }
 
 

@@ -95,6 +95,7 @@ namespace BelnoFen
 			BlockRead = true;
         
 			if (uSBDeviceListDataSet_Conv.USB_Devices.Count == 0) {
+				BlockRead = false;
 				return;
 			}
 
@@ -181,6 +182,7 @@ namespace BelnoFen
 			BlockRead = true;
         
 			if (uSBDeviceListDataSet_Conv.USB_Devices.Count == 0) {
+				BlockRead = false;
 				return;
 			}
 

@@ -75,6 +75,7 @@ namespace BelnoFen
 
 			if (MessageBox.Show(m_ResourceManager.GetString("EraseDevice"), m_ResourceManager.GetString("Attention"), MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
 			{
+				AllowWriteVoice = true;
 				return;
 			}
 
@@ -101,8 +102,10 @@ namespace BelnoFen
 						{
 							MessageBox.Show( m_ResourceManager.GetString("DeviceID") + " " + MainDB.PluggedDevices[Device].USBDeviceID.ToString() + " " + m_ResourceManager.GetString("MemoryExceeded") + " " + (VersionsDB.VersionTable[v].Memory / 1000).ToString() + " KBytes", m_ResourceManager.GetString("Attention"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							buttonLoadConv.Text			= m_ResourceManager.GetString("ButtonLoad");
+							AllowWriteVoice = true;
 							UnblockButtonsExcept(BlockOptions.None);
 							Conv.AllowUpdates = true;
+							timer1.Enabled = true;
 							return;
 						}
 				// prepare the SystemInformation structure
@@ -179,8 +182,8 @@ namespace BelnoFen
 					{
 						LoadConvConfigFile((Device2).DeviceVersion, (Device2).DeviceUID, (Device2).USBDeviceID);
 						Conv.Threads.Add(new Thread(new ParameterizedThreadStart(RunConvThread)));
-						((System.Threading.Thread)Conv.Threads[ThreadCounter]).Start(new LOADER(Device2, MainDB.ConvLanguages, Conv.ConvWorkplacePath));
 						((System.Threading.Thread)Conv.Threads[ThreadCounter]).CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+						((System.Threading.Thread)Conv.Threads[ThreadCounter]).Start(new LOADER(Device2, MainDB.ConvLanguages, Conv.ConvWorkplacePath));
 						ThreadCounter++;
 					}
 				}
@@ -190,8 +193,10 @@ namespace BelnoFen
 			{
 				MessageBox.Show( m_ResourceManager.GetString("SelectDevices") , m_ResourceManager.GetString("Attention"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				buttonLoadConv.Text			= m_ResourceManager.GetString("ButtonLoad");
+				AllowWriteVoice = true;
 				UnblockButtonsExcept(BlockOptions.None);
 				Conv.AllowUpdates = true;
+				timer1.Enabled = true;
 				return;
 			}
 

@@ -37,7 +37,7 @@ namespace BelnoFen
 				i++;
 			}
 
-			if( i.Equals(LanguagesArray.Count) && !done )
+			if( i.Equals(LanguagesArray.Count) && i > 0 && !done )
 			{
 				SettingsToolStripMenuItem.DropDownItems[0].Image = System.Drawing.Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("BelnoFen.Resources.check.png"));
 			}

@@ -147,7 +147,7 @@ namespace BelnoFen
                             }
                             else
                             {
-                                MessageBox.Show(m_ResourceManager.GetString("ConnectOnlyOne"));
+                                MessageBox.Show(m_ResourceManager.GetString("WrongDevice"));
                             }
                         }
                         else
@@ -178,7 +178,7 @@ namespace BelnoFen
                             }
                             else
                             {
-                                MessageBox.Show(m_ResourceManager.GetString("ConnectOnlyOne"));
+                                MessageBox.Show(m_ResourceManager.GetString("WrongDevice"));
                             }
                         }
                         else

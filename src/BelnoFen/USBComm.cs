@@ -294,6 +294,7 @@ namespace BelnoFen
             int j1 = 0;
             while (j1 < BuffSize)
             {
+                if (CloseComm) return 0;
                 ib = BuffSize - j1;
                 i = 0;
                 SendBuffer[i++] = 0;
@@ -436,6 +437,7 @@ namespace BelnoFen
 
             while (ReceiveBuffer[1] == (byte)QUANOMEX_PROTOCOL.GDCr)
             {
+                if (CloseComm) return 0;
                 crc = calcCrc(ref crc, 1, ReceiveBuffer, 64);
 
                 for (int i2 = 3; i2 < 65; i2++)
@@ -444,7 +446,7 @@ namespace BelnoFen
                         Buff[j1++] = ReceiveBuffer[i2];
                 }
 
-                if (((((j1 - 61) * 100) / BuffSize)) > Percent + 5)
+                if (BuffSize != 0 && ((((j1 - 61) * 100) / BuffSize)) > Percent + 5)
                 {
                     Percent = (((j1 - 61) * 100) / BuffSize);
                     if (progressFunction != null)
@@ -456,7 +458,8 @@ namespace BelnoFen
 
                 Cycle++;
 
-                SendACK(ref crc, ref ReceiveBuffer, ref SendBuffer, Index);
+                if (SendACK(ref crc, ref ReceiveBuffer, ref SendBuffer, Index) != 1)
+                    return 0;
 
                 Application.DoEvents();
             }
@@ -543,7 +546,8 @@ namespace BelnoFen
                             SendBuffer[Send + 4] = 0;
 
 
-                    USBSend((byte)CommState.HostSending, State, Data, ref SendBuffer, ref ReceiveBuffer,Index);
+                    if (USBSend((byte)CommState.HostSending, State, Data, ref SendBuffer, ref ReceiveBuffer,Index) != 1)
+                        return 0;
 
 
                     for (Send = 0; Send < 60; Send++)

@@ -57,7 +57,7 @@ namespace BelnoFen
             if ( !Fi.Exists ) 
                 return ;
 
-            System.IO.FileStream fs = new System.IO.FileStream(outputFilePath, System.IO.FileMode.Open);
+            System.IO.FileStream fs = new System.IO.FileStream(outputFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             
             for (int i1 = 0; i1 < 40; i1++)
                 fs.Read(Buff, 0, 1);
@@ -74,13 +74,13 @@ namespace BelnoFen
                     i = 0;
                     maxValue = 0;
                     minValue = 0;
-                    i = Buff[1] << 8 | Buff[0];
+                    i = (short)(Buff[1] << 8 | Buff[0]);
                     while (count == 2 && nbData > 0)
                     {
                         nbData -= 2;
-                        listRED.Add(x++, i);
                         count = 0;
                         i = (short)(Buff[1] << 8 | Buff[0]);
+                        listRED.Add(x++, i);
 
                         if (i > maxValue) maxValue = (short)i;
                         if (i < minValue) minValue = (short)i;
@@ -97,14 +97,14 @@ namespace BelnoFen
                     listBLUE.Clear();
                     count = fs.Read(Buff, 0, 2);
                     i = 0;
-                    i = Buff[1] << 8 | Buff[0];
+                    i = (short)(Buff[1] << 8 | Buff[0]);
                     x = 0;
                     while (count == 2 && nbData > 0)
                     {
-                        listBLUE.Add(x++, i);
                         nbData -= 2;
                         count -= 2;
                         i = (short)(Buff[1] << 8 | Buff[0]);
+                        listBLUE.Add(x++, i);
                         count = fs.Read(Buff, 0, 2);
                         
                     }

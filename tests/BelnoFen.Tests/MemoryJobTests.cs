@@ -128,6 +128,7 @@ namespace BelnoFen.Tests
 
 				for (int i = 0; i < 50; i++)
 					grid[2, i].Value = "Message " + i;
+				grid[2, 48].Value = null;   // a cleared cell
 				Window.Answer(DialogResult.OK);
 				Click(form, "buttonWriteConfigSMS_Click");
 				Assert.Equal("Message 7/", Get(device, 0x307000, 10));
@@ -136,6 +137,7 @@ namespace BelnoFen.Tests
 					grid[2, i].Value = "";
 				Click(form, "buttonReadConfigSMS_Click");
 				Assert.Equal("Message 0", grid[2, 0].Value);
+				Assert.Equal("", grid[2, 48].Value);
 				Assert.Equal("Message 49", grid[2, 49].Value);
 				Assert.Equal(0, Window.Unanswered());
 				form.Close();
@@ -209,7 +211,15 @@ namespace BelnoFen.Tests
 				}
 				Assert.Equal("ALARM 3<EOF>", echo.Result);
 				Assert.EndsWith("\tALARM 3<EOF>" + Environment.NewLine, Text(form, "textBoxDataReceivedGPRS"));
+
+				// closing with unsaved changes and Cancel keeps the window and its listener
+				VoiceTests.Change(form, 0, 1, "Door");
+				Window.Answer(DialogResult.Cancel);
 				form.Close();
+				Assert.True(Window.Field<System.Threading.Thread>(form, "thrdEngine").IsAlive);
+				Window.Answer(DialogResult.No);
+				form.Close();
+				Assert.Equal(0, Window.Unanswered());
 				Assert.False(Window.Field<System.Threading.Thread>(form, "thrdEngine").IsAlive);
 			}
 		}
@@ -222,8 +232,12 @@ namespace BelnoFen.Tests
 			Put(device, 0x338000, "<01/01 10:00 ALARM 1><01/01 10:05 ALARM 2><");
 			Put(device, 0x339000, "01/02 08:00 POWER FAIL><01/02 09:00 RESTORE>");
 			string saved = Path.Combine(Path.GetTempPath(), "logger" + Guid.NewGuid().ToString("N") + ".txt");
-			using (StartForm form = Open())
+			using (StartForm form = Window.Open("en"))
 			{
+				// clicked before the device is listed: nothing is read, and the reads go on once it is
+				Click(form, "buttonReadLast_Click");
+				Click(form, "buttonReadLogger_Click");
+				Window.Call(form, "timer1_Tick", null, EventArgs.Empty);
 				Window.Answer("1234");
 				Click(form, "buttonReadLogger_Click");
 				Assert.Equal(" *** START *** \r\n01/01 10:00 ALARM 1\r\n01/01 10:05 ALARM 2\r\n01/02 08:00 POWER FAIL\r\n01/02 09:00 RESTORE\r\n *** END ***\r\n",
@@ -259,6 +273,21 @@ namespace BelnoFen.Tests
 				Click(form, "buttonReadLast_Click");
 				Assert.Equal(" *** START *** \r\n12/31 23:59 LAST\r\n *** END ***\r\n", Text(form, "textBoxLoggerData"));
 				Assert.False(Window.Field<ProgressBar>(form, "progressBarLogger").Visible);
+
+				// the device unplugged during the next read: the read ends, and does not wait for it to be plugged again
+				bool replugged = false;
+				string away = Path.Combine(Path.GetTempPath(), "unplugged" + Guid.NewGuid().ToString("N"));
+				System.Threading.Tasks.Task unplug = System.Threading.Tasks.Task.Run(() =>
+				{
+					System.Threading.Thread.Sleep(150);
+					Directory.Move(device, away);
+					System.Threading.Thread.Sleep(2000);
+					Directory.Move(away, device);
+					replugged = true;
+				});
+				Click(form, "buttonReadLast_Click");
+				Assert.False(replugged);
+				unplug.Wait();
 				form.Close();
 			}
 		}

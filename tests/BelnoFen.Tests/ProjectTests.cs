@@ -67,11 +67,28 @@ namespace BelnoFen.Tests
 			using (StartForm form = VoiceTests.Open(VoiceTests.Device15))
 			{
 				Memory(Path.Combine(Environment.GetEnvironmentVariable("HIDLIBRARY_DEVICES"), "dev0"), "1234");
+				Button load = Window.Field<Button>(form, "buttonLoadConv");
+				Timer timer = Window.Field<Timer>(form, "timer1");
+				// the erase question cancelled: Load is enabled again by the next job that frees the buttons
+				Window.Answer("1234", DialogResult.Cancel);
+				Window.Call(form, "buttonLoadConv_Click", null, EventArgs.Empty);
+				Window.Call(form, "buttonReadGPRSConfig_Click", null, EventArgs.Empty);
+				Assert.True(load.Enabled);
+
 				Window.Call(form, "uSB_DevicesDataGridView_Conv_CellContentClick", null, new DataGridViewCellEventArgs(1, 0));
-				Window.Answer("1234", DialogResult.OK, DialogResult.OK);
+				Window.Answer(DialogResult.OK, DialogResult.OK);
 				Window.Call(form, "buttonLoadConv_Click", null, EventArgs.Empty);
 				Assert.Equal(0, Window.Unanswered());
-				Assert.Equal("Load", Window.Field<Button>(form, "buttonLoadConv").Text);
+				Assert.Equal("Load", load.Text);
+				Assert.True(load.Enabled && timer.Enabled);
+
+				// more audio than the device's memory (516499 bytes) holds
+				VoiceTests.Import(form, 1, VoiceTests.Wav("long.wav", 8000, 16, 1, 40));
+				Window.Answer(DialogResult.OK, DialogResult.OK);
+				Window.Call(form, "buttonLoadConv_Click", null, EventArgs.Empty);
+				Assert.Equal(0, Window.Unanswered());
+				Assert.True(load.Enabled && timer.Enabled);
+				Window.Answer(DialogResult.No);
 				form.Close();
 			}
 		}

@@ -34,6 +34,19 @@ namespace BelnoFen.Tests
 				form.Close();
 				Assert.True(form.IsDisposed);
 			}
+
+			// with no language folder beside the program the window opens with no language to choose
+			string en = Path.Combine(Application.StartupPath, "en");
+			Directory.Move(en, en + "-");
+			try
+			{
+				using (StartForm bare = new StartForm(new string[0]))
+					Assert.Empty(Window.Field<ToolStripMenuItem>(bare, "SettingsToolStripMenuItem").DropDownItems);
+			}
+			finally
+			{
+				Directory.Move(en + "-", en);
+			}
 		}
 	}
 }

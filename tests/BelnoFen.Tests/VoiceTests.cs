@@ -251,6 +251,14 @@ namespace BelnoFen.Tests
 				watch.Restart();
 				Window.Call(form, "buttonPlayConv_Click", null, EventArgs.Empty);
 				Assert.InRange(watch.ElapsedMilliseconds, 1800, 5000);
+
+				// a second play plays its own file, not the one opened before
+				Player player = Window.Field<Player>(form, "MainPlayer");
+				player.play(Wav("short.wav", 8000, 16, 1, 1));
+				player.play(Wav("long.wav", 8000, 16, 1, 3));
+				System.Threading.Thread.Sleep(1500);
+				Assert.Equal("playing", player.getStatus());
+				player.stopAll();
 				Window.Answer(DialogResult.No);
 				form.Close();
 			}
@@ -324,6 +332,18 @@ namespace BelnoFen.Tests
 				Assert.True(row.encodedFileSize > 0 && row.encodedFileSize < row.inputFileSize);
 				Assert.Equal(true, Grid(form)[7, 1].Value);
 				Assert.Equal(form.GetSizeString(row.encodedFileSize), Grid(form)[8, 1].Value);
+
+				// a message whose first sample is negative is drawn from below zero
+				string wav = Wav("low.wav", 8000, 16, 1, 1);
+				byte[] data = File.ReadAllBytes(wav);
+				data[45] = 0xFC;
+				File.WriteAllBytes(wav, data);
+				using (Edit edit = new Edit(4000000, false))
+				{
+					edit.LoadNewData(wav, Path.GetDirectoryName(wav) + "\\");
+					object curve = Window.Field<ZedGraph.ZedGraphControl>(edit, "zedGraphControl").GraphPane.CurveList[0];
+					Assert.Equal(-1024, Window.Field<ZedGraph.PointPairList>(curve, "points")[0].Y);
+				}
 				Window.Answer(DialogResult.No);
 				form.Close();
 			}

@@ -74,7 +74,7 @@ namespace BelnoFen
                     i = 0;
                     maxValue = 0;
                     minValue = 0;
-                    i = (short)(Buff[1] << 8 | Buff[0]);
+                    i = Buff[1] << 8 | Buff[0];
                     while (count == 2 && nbData > 0)
                     {
                         nbData -= 2;
@@ -97,7 +97,7 @@ namespace BelnoFen
                     listBLUE.Clear();
                     count = fs.Read(Buff, 0, 2);
                     i = 0;
-                    i = (short)(Buff[1] << 8 | Buff[0]);
+                    i = Buff[1] << 8 | Buff[0];
                     x = 0;
                     while (count == 2 && nbData > 0)
                     {

@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
-using HIDLibrary;
+using HidLibrary;
 
 namespace BelnoFen
 {

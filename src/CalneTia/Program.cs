@@ -144,7 +144,7 @@ namespace CalneTia {
             usbMainInterface.Connect();
             byte[] b = new byte[1024];
             short BaudRate = 0;
-            foreach (HIDLibrary.HidDevice HidDevice in usbMainInterface.HidDeviceList) {
+            foreach (HidLibrary.HidDevice HidDevice in usbMainInterface.HidDeviceList) {
                 bool isPlugged = false;
                 for (int i = 0; i < DB.PluggedSounders.Length; i++) {
                     if (HidDevice.DevicePath.Equals(DB.PluggedSounders[i].USBPath)) {
@@ -191,7 +191,7 @@ namespace CalneTia {
             usbMainInterface.Connect();
             MainDB.ClearPluggedSounders();
             short BaudRate = 0;
-            foreach (HIDLibrary.HidDevice HidDevice in usbMainInterface.HidDeviceList) {
+            foreach (HidLibrary.HidDevice HidDevice in usbMainInterface.HidDeviceList) {
                 byte i = 0;
                 bool isPlugged = false;
                 for (int tmpi = 0; tmpi < MainDB.PluggedSounders.Length; tmpi++) {

@@ -1,5 +1,5 @@
 using System;
-using HIDLibrary;
+using HidLibrary;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -137,7 +137,7 @@ namespace CalneTia
 			try
 			{
 				HidDeviceList[Index].Write(sendData);
-				HIDLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
+				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
 				for (int i = 0; i < receiveData.Length; i++)
 					receiveData[i] = hidData.Data[i];
 				HidDeviceList[Index].CloseDevice();	
@@ -198,7 +198,7 @@ namespace CalneTia
 			try
 			{
 				HidDeviceList[Index].Write(sendData);
-				HIDLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
+				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
 				for (int i = 0; i < receiveData.Length; i++)
 					receiveData[i] = hidData.Data[i];
 				HidDeviceList[Index].CloseDevice();			
@@ -573,7 +573,7 @@ namespace CalneTia
 				HidDeviceList[Index].Write(SendBuffer);
 				Thread.Sleep(5);
 
-				HIDLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
+				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
 				for (int i = 0; i < ReceiveBuffer.Length; i++)
 					ReceiveBuffer[i] = hidData.Data[i];
 
@@ -702,7 +702,7 @@ namespace CalneTia
 			{
 				HidDeviceList[Index].Write(SendBuffer);
 					
-				HIDLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
+				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
 				for (int i = 0; i < ReceiveBuffer.Length; i++)
 					ReceiveBuffer[i] = hidData.Data[i];
 

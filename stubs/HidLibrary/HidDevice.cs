@@ -3,7 +3,7 @@
 using System;
 using System.IO;
 
-namespace HIDLibrary
+namespace HidLibrary
 {
     public class HidDevice
     {

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-namespace HIDLibrary
+namespace HidLibrary
 {
     public class HidDevices
     {

@@ -32,86 +32,86 @@ namespace CalneTia
             buffer = new byte[5];
             if ((FilePath != null) && (FilePath.Length != 0))
             {
-                byte num;
-                byte num2;
-                byte num3;
-                int num5;
-                int num6;
-                FileInfo info = new FileInfo(FilePath);
-                if (info.Exists)
+                byte highCode;
+                byte lowCode;
+                byte encodedByte;
+                int decodedSample;
+                int sample;
+                FileInfo wavFile = new FileInfo(FilePath);
+                if (wavFile.Exists)
                 {
-                    FileStream stream = new FileStream(FilePath, FileMode.Open);
+                    FileStream originalFile = new FileStream(FilePath, FileMode.Open);
                     for (int i = 0; i < 40; i++)
                     {
-                        stream.Read(buffer, 0, 1);
+                        originalFile.Read(buffer, 0, 1);
                     }
-                    this.encodedFilePath = info.DirectoryName + @"\System\" + info.Name.Remove(info.Name.Length - 4) + ".adpcm";
-                    this.decodedFilePath = info.DirectoryName + @"\System\" + info.Name.Remove(info.Name.Length - 4) + "DECODED.wav";
-                    FileStream stream2 = new FileStream(this.encodedFilePath, FileMode.Create);
-                    FileStream stream3 = new FileStream(this.decodedFilePath, FileMode.Create);
+                    this.encodedFilePath = wavFile.DirectoryName + @"\System\" + wavFile.Name.Remove(wavFile.Name.Length - 4) + ".adpcm";
+                    this.decodedFilePath = wavFile.DirectoryName + @"\System\" + wavFile.Name.Remove(wavFile.Name.Length - 4) + "DECODED.wav";
+                    FileStream encodedFile = new FileStream(this.encodedFilePath, FileMode.Create);
+                    FileStream decodedFile = new FileStream(this.decodedFilePath, FileMode.Create);
                     for (int j = 0; j < 0x2c; j++)
                     {
-                        stream3.Write(buffer, 0, 1);
+                        decodedFile.Write(buffer, 0, 1);
                     }
                     this.state.prevsample = 0;
                     this.state.previndex = 0;
                     this.decstate.prevsample = 0x7fff;
                     this.decstate.previndex = 0;
-                    stream.Read(buffer, 0, 4);
-                    ulong num4 = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
-                    while ((stream.Read(buffer, 0, 4) > 0) && (num4 > 0))
+                    originalFile.Read(buffer, 0, 4);
+                    ulong dataSize = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
+                    while ((originalFile.Read(buffer, 0, 4) > 0) && (dataSize > 0))
                     {
-                        num6 = (short)((buffer[0] & 0xff) | ((buffer[1] << 8) & 0xff00));
+                        sample = (short)((buffer[0] & 0xff) | ((buffer[1] << 8) & 0xff00));
                         if (this.normalizeEncoded == 0)
                         {
                             this.normalizeEncoded = 1;
                         }
-                        num6 = (num6 * 90) / ((int)this.normalizeEncoded);
-                        if (num6 > 0x7fff)
+                        sample = (sample * 90) / this.normalizeEncoded;
+                        if (sample > 0x7fff)
                         {
-                            num6 = 0x7fff;
+                            sample = 0x7fff;
                         }
-                        else if (num6 < -32767)
+                        else if (sample < -32767)
                         {
-                            num6 = -32767;
+                            sample = -32767;
                         }
-                        num = this.Encode((short)num6);
-                        num6 = (short)((buffer[2] & 0xff) | ((buffer[3] << 8) & 0xff00));
-                        num6 = (num6 * 90) / ((int)this.normalizeEncoded);
-                        if (num6 > 0x7fff)
+                        highCode = this.Encode((short)sample);
+                        sample = (short)((buffer[2] & 0xff) | ((buffer[3] << 8) & 0xff00));
+                        sample = (sample * 90) / this.normalizeEncoded;
+                        if (sample > 0x7fff)
                         {
-                            num6 = 0x7fff;
+                            sample = 0x7fff;
                         }
-                        else if (num6 < -32767)
+                        else if (sample < -32767)
                         {
-                            num6 = -32767;
+                            sample = -32767;
                         }
-                        num2 = this.Encode((short)num6);
-                        num4 = (num4 > 4) ? num4 - 4 : 0;
-                        num3 = (byte)(((num << 4) & 240) | (num2 & 15));
-                        buffer[0] = num3;
-                        stream2.Write(buffer, 0, 1);
-                        num5 = this.Decode((byte)((num3 >> 4) & 15));
-                        num5 -= 0x8000;
-                        buffer[0] = (byte)(num5 & 0xff);
-                        buffer[1] = (byte)((num5 >> 8) & 0xff);
-                        stream3.Write(buffer, 0, 2);
-                        num5 = this.Decode((byte)(num3 & 15));
-                        num5 -= 0x8000;
-                        buffer[0] = (byte)(num5 & 0xff);
-                        buffer[1] = (byte)((num5 >> 8) & 0xff);
-                        stream3.Write(buffer, 0, 2);
+                        lowCode = this.Encode((short)sample);
+                        dataSize = (dataSize > 4) ? dataSize - 4 : 0;
+                        encodedByte = (byte)(((highCode << 4) & 240) | (lowCode & 15));
+                        buffer[0] = encodedByte;
+                        encodedFile.Write(buffer, 0, 1);
+                        decodedSample = this.Decode((byte)((encodedByte >> 4) & 15));
+                        decodedSample -= 0x8000;
+                        buffer[0] = (byte)(decodedSample & 0xff);
+                        buffer[1] = (byte)((decodedSample >> 8) & 0xff);
+                        decodedFile.Write(buffer, 0, 2);
+                        decodedSample = this.Decode((byte)(encodedByte & 15));
+                        decodedSample -= 0x8000;
+                        buffer[0] = (byte)(decodedSample & 0xff);
+                        buffer[1] = (byte)((decodedSample >> 8) & 0xff);
+                        decodedFile.Write(buffer, 0, 2);
                     }
-                    stream2.Close();
-                    stream2.Dispose();
-                    stream2 = null;
-                    this.RecordHeaderWAV(stream3);
-                    stream3.Close();
-                    stream3.Dispose();
-                    stream3 = null;
-                    stream.Close();
-                    stream.Dispose();
-                    stream = null;
+                    encodedFile.Close();
+                    encodedFile.Dispose();
+                    encodedFile = null;
+                    this.RecordHeaderWAV(decodedFile);
+                    decodedFile.Close();
+                    decodedFile.Dispose();
+                    decodedFile = null;
+                    originalFile.Close();
+                    originalFile.Dispose();
+                    originalFile = null;
                     return true;
                 }
             }
@@ -120,50 +120,50 @@ namespace CalneTia
 
         private byte Encode(short sample)
         {
-            int num;
-            int num2;
+            int diff;
+            int step;
             int prevsample = this.state.prevsample;
-            int num4 = 0;
+            int diffq = 0;
             sbyte previndex = this.state.previndex;
-            num2 = this.StepSizeTable[previndex];
-            num = sample - prevsample;
-            byte num5;
-            if (num >= 0)
+            step = this.StepSizeTable[previndex];
+            diff = sample - prevsample;
+            byte code;
+            if (diff >= 0)
             {
-                num5 = 0;
+                code = 0;
             }
             else
             {
-                num5 = 8;
-                num = -num;
+                code = 8;
+                diff = -diff;
             }
-            num4 = num2 >> 3;
-            if (num >= num2)
+            diffq = step >> 3;
+            if (diff >= step)
             {
-                num5 = (byte)(num5 | 4);
-                num -= num2;
-                num4 += num2;
+                code = (byte)(code | 4);
+                diff -= step;
+                diffq += step;
             }
-            num2 = num2 >> 1;
-            if (num >= num2)
+            step = step >> 1;
+            if (diff >= step)
             {
-                num5 = (byte)(num5 | 2);
-                num -= num2;
-                num4 += num2;
+                code = (byte)(code | 2);
+                diff -= step;
+                diffq += step;
             }
-            num2 = num2 >> 1;
-            if (num >= num2)
+            step = step >> 1;
+            if (diff >= step)
             {
-                num5 = (byte)(num5 | 1);
-                num4 += num2;
+                code = (byte)(code | 1);
+                diffq += step;
             }
-            if ((num5 & 8) != 0)
+            if ((code & 8) != 0)
             {
-                prevsample -= num4;
+                prevsample -= diffq;
             }
             else
             {
-                prevsample += num4;
+                prevsample += diffq;
             }
             if (prevsample > 0x7fff)
             {
@@ -173,7 +173,7 @@ namespace CalneTia
             {
                 prevsample = -32768;
             }
-            previndex = (sbyte)(previndex + this.IndexTable[num5]);
+            previndex = (sbyte)(previndex + this.IndexTable[code]);
             if (previndex < 0)
             {
                 previndex = 0;
@@ -184,65 +184,65 @@ namespace CalneTia
             }
             this.state.prevsample = (short)prevsample;
             this.state.previndex = previndex;
-            return (byte)(num5 & 15);
+            return (byte)(code & 15);
         }
 
         public bool FileAmplification(string OriginalPath, string DestinationPath, short AmplificationFactor)
         {
             byte[] buffer;
-            ulong num = 0;
+            ulong dataSize = 0;
             buffer = new byte[5];
             if (((OriginalPath != null) && (OriginalPath.Length != 0)) && (DestinationPath.Length != 0))
             {
-                long num3;
-                FileInfo info = new FileInfo(OriginalPath);
-                if (info.Exists)
+                long sample;
+                FileInfo wavFile = new FileInfo(OriginalPath);
+                if (wavFile.Exists)
                 {
                     if (AmplificationFactor == 0)
                     {
                         AmplificationFactor = this.GetNormalization(OriginalPath);
                     }
-                    FileStream stream = new FileStream(OriginalPath, FileMode.Open);
+                    FileStream originalFile = new FileStream(OriginalPath, FileMode.Open);
                     this.decodedFilePath = DestinationPath;
-                    FileStream stream2 = new FileStream(this.decodedFilePath, FileMode.Create);
+                    FileStream decodedFile = new FileStream(this.decodedFilePath, FileMode.Create);
                     for (int i = 0; i < 40; i++)
                     {
-                        stream.Read(buffer, 0, 1);
+                        originalFile.Read(buffer, 0, 1);
                     }
                     for (int j = 0; j < 0x2c; j++)
                     {
-                        stream2.Write(buffer, 0, 1);
+                        decodedFile.Write(buffer, 0, 1);
                     }
-                    stream.Read(buffer, 0, 4);
-                    num = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
-                    while ((stream.Read(buffer, 0, 2) > 0) && (num > 0))
+                    originalFile.Read(buffer, 0, 4);
+                    dataSize = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
+                    while ((originalFile.Read(buffer, 0, 2) > 0) && (dataSize > 0))
                     {
-                        num3 = (short)((buffer[0] & 0xff) | ((buffer[1] << 8) & 0xff00));
+                        sample = (short)((buffer[0] & 0xff) | ((buffer[1] << 8) & 0xff00));
                         if (AmplificationFactor == 0)
                         {
                             AmplificationFactor = 1;
                         }
-                        num3 = (num3 * 100L) / ((long)AmplificationFactor);
-                        if (num3 > 0x7fff)
+                        sample = (sample * 100L) / AmplificationFactor;
+                        if (sample > 0x7fff)
                         {
-                            num3 = 0x7fff;
+                            sample = 0x7fff;
                         }
-                        else if (num3 < -32767L)
+                        else if (sample < -32767L)
                         {
-                            num3 = -32767L;
+                            sample = -32767L;
                         }
-                        num -= 2;
-                        buffer[0] = (byte)(num3 & 0xff);
-                        buffer[1] = (byte)((num3 >> 8) & 0xff);
-                        stream2.Write(buffer, 0, 2);
+                        dataSize -= 2;
+                        buffer[0] = (byte)(sample & 0xff);
+                        buffer[1] = (byte)((sample >> 8) & 0xff);
+                        decodedFile.Write(buffer, 0, 2);
                     }
-                    this.RecordHeaderWAV(stream2);
-                    stream.Close();
-                    stream.Dispose();
-                    stream = null;
-                    stream2.Close();
-                    stream2.Dispose();
-                    stream2 = null;
+                    this.RecordHeaderWAV(decodedFile);
+                    originalFile.Close();
+                    originalFile.Dispose();
+                    originalFile = null;
+                    decodedFile.Close();
+                    decodedFile.Dispose();
+                    decodedFile = null;
                 }
                 else
                 {
@@ -259,60 +259,60 @@ namespace CalneTia
         public bool NormalizeFile(string FilePath, short NormalizeFactor)
         {
             byte[] buffer;
-            ulong num = 0;
+            ulong dataSize = 0;
             buffer = new byte[5];
             if ((FilePath != null) && (FilePath.Length != 0))
             {
-                long num3;
-                FileInfo info = new FileInfo(FilePath);
-                if (info.Exists)
+                long sample;
+                FileInfo wavFile = new FileInfo(FilePath);
+                if (wavFile.Exists)
                 {
                     if (NormalizeFactor == 0)
                     {
                         NormalizeFactor = this.GetNormalization(FilePath);
                     }
-                    FileStream stream = new FileStream(FilePath, FileMode.Open);
-                    this.decodedFilePath = info.FullName.Remove(info.FullName.Length - 4) + "N.wav";
-                    FileStream stream2 = new FileStream(this.decodedFilePath, FileMode.Create);
+                    FileStream originalFile = new FileStream(FilePath, FileMode.Open);
+                    this.decodedFilePath = wavFile.FullName.Remove(wavFile.FullName.Length - 4) + "N.wav";
+                    FileStream decodedFile = new FileStream(this.decodedFilePath, FileMode.Create);
                     for (int i = 0; i < 40; i++)
                     {
-                        stream.Read(buffer, 0, 1);
-                        stream2.Write(buffer, 0, 1);
+                        originalFile.Read(buffer, 0, 1);
+                        decodedFile.Write(buffer, 0, 1);
                     }
-                    stream.Read(buffer, 0, 4);
-                    num = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
-                    stream2.Write(buffer, 0, 4);
-                    while ((num > 0) && (stream.Read(buffer, 0, 2) > 0))
+                    originalFile.Read(buffer, 0, 4);
+                    dataSize = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
+                    decodedFile.Write(buffer, 0, 4);
+                    while ((dataSize > 0) && (originalFile.Read(buffer, 0, 2) > 0))
                     {
-                        num3 = (short)((buffer[0] & 0xff) | ((buffer[1] << 8) & 0xff00));
+                        sample = (short)((buffer[0] & 0xff) | ((buffer[1] << 8) & 0xff00));
                         if (NormalizeFactor == 0)
                         {
                             NormalizeFactor = 1;
                         }
-                        num3 = (num3 * 90L) / ((long)NormalizeFactor);
-                        if (num3 > 0x7fff)
+                        sample = (sample * 90L) / NormalizeFactor;
+                        if (sample > 0x7fff)
                         {
-                            num3 = 0x7fff;
+                            sample = 0x7fff;
                         }
-                        else if (num3 < -32767L)
+                        else if (sample < -32767L)
                         {
-                            num3 = -32767L;
+                            sample = -32767L;
                         }
-                        num -= 2;
-                        buffer[0] = (byte)(num3 & 0xff);
-                        buffer[1] = (byte)((num3 >> 8) & 0xff);
-                        stream2.Write(buffer, 0, 2);
+                        dataSize -= 2;
+                        buffer[0] = (byte)(sample & 0xff);
+                        buffer[1] = (byte)((sample >> 8) & 0xff);
+                        decodedFile.Write(buffer, 0, 2);
                     }
-                    this.RecordHeaderWAV(stream2);
-                    stream.Close();
-                    stream.Dispose();
-                    stream = null;
-                    stream2.Close();
-                    stream2.Dispose();
-                    stream2 = null;
-                    info.Delete();
-                    FileInfo info2 = new FileInfo(this.decodedFilePath);
-                    File.Move(this.decodedFilePath, info2.FullName.Remove(info2.FullName.Length - 5) + ".wav");
+                    this.RecordHeaderWAV(decodedFile);
+                    originalFile.Close();
+                    originalFile.Dispose();
+                    originalFile = null;
+                    decodedFile.Close();
+                    decodedFile.Dispose();
+                    decodedFile = null;
+                    wavFile.Delete();
+                    FileInfo normalizedFile = new FileInfo(this.decodedFilePath);
+                    File.Move(this.decodedFilePath, normalizedFile.FullName.Remove(normalizedFile.FullName.Length - 5) + ".wav");
                     return true;
                 }
             }
@@ -323,29 +323,29 @@ namespace CalneTia
         {
             ushort stepsize;
             int prevsample = this.decstate.prevsample;
-            ushort num2 = 0;
+            ushort diffq = 0;
             sbyte previndex = (sbyte)this.decstate.previndex;
             stepsize = this.StepSizeTable[previndex];
-            num2 = (ushort)(stepsize >> 3);
+            diffq = (ushort)(stepsize >> 3);
             if ((code & 4) != 0)
             {
-                num2 = (ushort)(num2 + stepsize);
+                diffq = (ushort)(diffq + stepsize);
             }
             if ((code & 2) != 0)
             {
-                num2 = (ushort)(num2 + (stepsize >> 1));
+                diffq = (ushort)(diffq + (stepsize >> 1));
             }
             if ((code & 1) != 0)
             {
-                num2 = (ushort)(num2 + (stepsize >> 2));
+                diffq = (ushort)(diffq + (stepsize >> 2));
             }
             if ((code & 8) != 0)
             {
-                prevsample -= num2;
+                prevsample -= diffq;
             }
             else
             {
-                prevsample += num2;
+                prevsample += diffq;
             }
             if (prevsample > 0xffff)
             {
@@ -373,13 +373,13 @@ namespace CalneTia
         {
             try
             {
-                FileInfo info = new FileInfo(inputPath);
+                FileInfo inputFile = new FileInfo(inputPath);
                 try
                 {
-                    FileInfo info2 = new FileInfo(info.FullName.Remove(info.FullName.Length - 4) + ".adpcm");
-                    if (info2.Exists)
+                    FileInfo encodedFile = new FileInfo(inputFile.FullName.Remove(inputFile.FullName.Length - 4) + ".adpcm");
+                    if (encodedFile.Exists)
                     {
-                        EncodedPath = info.FullName.Remove(info.FullName.Length - 4) + ".adpcm";
+                        EncodedPath = inputFile.FullName.Remove(inputFile.FullName.Length - 4) + ".adpcm";
                     }
                 }
                 catch
@@ -388,10 +388,10 @@ namespace CalneTia
                 }
                 try
                 {
-                    FileInfo info3 = new FileInfo(info.FullName.Remove(info.FullName.Length - 4) + "DECODED.wav");
-                    if (info3.Exists)
+                    FileInfo decodedFile = new FileInfo(inputFile.FullName.Remove(inputFile.FullName.Length - 4) + "DECODED.wav");
+                    if (decodedFile.Exists)
                     {
-                        DecodedPath = info.FullName.Remove(info.FullName.Length - 4) + "DECODED.wav";
+                        DecodedPath = inputFile.FullName.Remove(inputFile.FullName.Length - 4) + "DECODED.wav";
                     }
                 }
                 catch
@@ -409,16 +409,16 @@ namespace CalneTia
         public short GetNormalization(string inputFilePath)
         {
             byte[] buffer;
-            int num;
-            ulong num2 = 0;
-            long num3;
-            int num5;
-            short num6 = 0;
+            int bytesRead;
+            ulong dataSize = 0;
+            long peak;
+            int sample;
+            short normalize = 0;
             buffer = new byte[5];
             if (inputFilePath != "")
             {
-                FileInfo info = new FileInfo(inputFilePath);
-                if (info.Exists)
+                FileInfo wavFile = new FileInfo(inputFilePath);
+                if (wavFile.Exists)
                 {
                     FileStream stream = new FileStream(inputFilePath, FileMode.Open);
                     for (int i = 0; i < 40; i++)
@@ -426,67 +426,67 @@ namespace CalneTia
                         stream.Read(buffer, 0, 1);
                     }
                     stream.Read(buffer, 0, 4);
-                    num2 = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
-                    num3 = 0L;
-                    for (num = stream.Read(buffer, 0, 2); (num == 2) && (num2 > 0); num = stream.Read(buffer, 0, 2))
+                    dataSize = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
+                    peak = 0L;
+                    for (bytesRead = stream.Read(buffer, 0, 2); (bytesRead == 2) && (dataSize > 0); bytesRead = stream.Read(buffer, 0, 2))
                     {
-                        num2 -= 2;
-                        num = 0;
-                        num5 = (short)((buffer[1] << 8) | buffer[0]);
-                        if (num5 > num3)
+                        dataSize -= 2;
+                        bytesRead = 0;
+                        sample = (short)((buffer[1] << 8) | buffer[0]);
+                        if (sample > peak)
                         {
-                            num3 = (short)num5;
+                            peak = sample;
                         }
                     }
-                    num6 = (short)(((num3 * 100L) / 32768L));
-                    if (num6 == 0)
+                    normalize = (short)(((peak * 100L) / 32768L));
+                    if (normalize == 0)
                     {
-                        num6 = 100;
+                        normalize = 100;
                     }
                     stream.Close();
                 }
             }
-            return num6;
+            return normalize;
         }
 
         private void RecordHeaderWAV(FileStream pRecordStream)
         {
-            uint num = (uint)pRecordStream.Length;
-            ushort num2 = 1;
-            uint num3 = 0x1f40;
-            ushort num4 = 0x10;
-            uint count = num;
-            count = num - 0x2c;
+            uint fileLength = (uint)pRecordStream.Length;
+            ushort channels = 1;
+            uint sampleRate = 0x1f40;
+            ushort bitsPerSample = 0x10;
+            uint dataChunkLength = fileLength;
+            dataChunkLength = fileLength - 0x2c;
             pRecordStream.Seek(0L, SeekOrigin.Begin);
             BinaryWriter writer = new BinaryWriter(pRecordStream);
             writer.Write(new char[] { 'R', 'I', 'F', 'F' });
-            writer.Write((int)(num - 8));
+            writer.Write((int)(fileLength - 8));
             writer.Write(new char[] { 'W', 'A', 'V', 'E', 'f', 'm', 't', ' ' });
             writer.Write(0x10);
             writer.Write((short)1);
-            writer.Write(num2);
-            writer.Write(num3);
-            writer.Write((int)((num3 * ((uint)(num4 * num2) / 8)) & 0xffffffff));
-            writer.Write((ushort)((num4 * num2) / 8));
-            writer.Write(num4);
+            writer.Write(channels);
+            writer.Write(sampleRate);
+            writer.Write((int)((sampleRate * ((uint)(bitsPerSample * channels) / 8)) & 0xffffffff));
+            writer.Write((ushort)((bitsPerSample * channels) / 8));
+            writer.Write(bitsPerSample);
             writer.Write(new char[] { 'd', 'a', 't', 'a' });
-            writer.Write(count);
+            writer.Write(dataChunkLength);
             writer.Close();
         }
 
         public void UpdateNormalization(string inputFilePath)
         {
             byte[] buffer;
-            int num;
-            ulong num2 = 0;
-            long num3;
-            int num5;
-            short num6 = 0;
+            int bytesRead;
+            ulong dataSize = 0;
+            long peak;
+            int sample;
+            short normalize = 0;
             buffer = new byte[6];
             if (inputFilePath != "")
             {
-                FileInfo info = new FileInfo(inputFilePath);
-                if (info.Exists)
+                FileInfo wavFile = new FileInfo(inputFilePath);
+                if (wavFile.Exists)
                 {
                     FileStream stream = new FileStream(inputFilePath, FileMode.Open);
                     for (int i = 0; i < 40; i++)
@@ -494,31 +494,31 @@ namespace CalneTia
                         stream.Read(buffer, 0, 1);
                     }
                     stream.Read(buffer, 0, 4);
-                    num2 = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
-                    num = stream.Read(buffer, 0, 2);
-                    num5 = 0;
-                    num3 = 0L;
-                    num5 = (buffer[1] << 8) | buffer[0];
-                    while ((num == 2) && (num2 > 0))
+                    dataSize = ((ulong)(buffer[0] & 0xff) | (ulong)((buffer[1] << 8) & 0xff00)) | (ulong)((buffer[2] << 0x10) & 0xff0000) | ((ulong)(buffer[3] << 0x18) & 0xff000000);
+                    bytesRead = stream.Read(buffer, 0, 2);
+                    sample = 0;
+                    peak = 0L;
+                    sample = (buffer[1] << 8) | buffer[0];
+                    while ((bytesRead == 2) && (dataSize > 0))
                     {
-                        num2 -= 2;
-                        num = 0;
-                        num5 = (short)((buffer[1] << 8) | buffer[0]);
-                        if (num5 > num3)
+                        dataSize -= 2;
+                        bytesRead = 0;
+                        sample = (short)((buffer[1] << 8) | buffer[0]);
+                        if (sample > peak)
                         {
-                            num3 = (short)num5;
+                            peak = sample;
                         }
-                        num = stream.Read(buffer, 0, 2);
+                        bytesRead = stream.Read(buffer, 0, 2);
                     }
-                    num6 = (short)(((num3 * 110L) / 32768L));
-                    if (num6 == 0)
+                    normalize = (short)(((peak * 110L) / 32768L));
+                    if (normalize == 0)
                     {
-                        num6 = 110;
+                        normalize = 110;
                     }
                     stream.Close();
                 }
             }
-            this.normalizeEncoded = num6;
+            this.normalizeEncoded = normalize;
         }
         private struct ADPCMdecstate
         {

@@ -97,7 +97,7 @@ namespace BelnoFen
             for (int i = 2; i < 63; i++)
                 SendBuffer[i] = (byte)QUANOMEX_PROTOCOL.NULL;
 
-            short crc = (short)85;
+            short crc = 85;
             crc = calcCrc(ref crc, 1, SendBuffer, 62);
 
             SendBuffer[63] = (byte)((crc >> 8) & 0xFF);
@@ -108,9 +108,9 @@ namespace BelnoFen
             try
             {
                 HidDeviceList[Index].Write(SendBuffer);
-                HidDeviceData Buff = HidDeviceList[Index].Read(250);
+                HidDeviceData hidData = HidDeviceList[Index].Read(250);
                 for (int i = 0; i < ReceiveBuffer.Length; i++)
-                    ReceiveBuffer[i] = Buff.Data[i];
+                    ReceiveBuffer[i] = hidData.Data[i];
                 HidDeviceList[Index].CloseDevice();
             }
             catch { HidDeviceList[Index].CloseDevice(); return false; }
@@ -138,9 +138,9 @@ namespace BelnoFen
             try
             {
                 HidDeviceList[Index].Write(SendBuffer);
-                HidDeviceData Buff = HidDeviceList[Index].Read(250);
+                HidDeviceData hidData = HidDeviceList[Index].Read(250);
                 for (int i = 0; i < ReceiveBuffer.Length; i++)
-                    ReceiveBuffer[i] = Buff.Data[i];
+                    ReceiveBuffer[i] = hidData.Data[i];
                 HidDeviceList[Index].CloseDevice();
             }
             catch { HidDeviceList[Index].CloseDevice(); return false; }
@@ -162,7 +162,7 @@ namespace BelnoFen
             for (int i = 4; i < 63; i++)
                 SendBuffer[i] = (byte)QUANOMEX_PROTOCOL.NULL;
 
-            short crc = (short)85;
+            short crc = 85;
             crc = calcCrc(ref crc, 1, SendBuffer, 62);
 
             SendBuffer[63] = (byte)((crc >> 8) & 0xFF);
@@ -173,15 +173,15 @@ namespace BelnoFen
             try
             {
                 HidDeviceList[Index].Write(SendBuffer);
-                HidDeviceData Buff = HidDeviceList[Index].Read(250);
+                HidDeviceData hidData = HidDeviceList[Index].Read(250);
                 for (int i = 0; i < ReceiveBuffer.Length; i++)
-                    ReceiveBuffer[i] = Buff.Data[i];
+                    ReceiveBuffer[i] = hidData.Data[i];
                 HidDeviceList[Index].CloseDevice();
             }
             catch { HidDeviceList[Index].CloseDevice(); return false; }
             if (ReceiveBuffer[1] != (byte)QUANOMEX_PROTOCOL.GIDr)
                 return false;
-            crc = (short)85;
+            crc = 85;
             crc = calcCrc(ref crc, 1, ReceiveBuffer, 62);
             if (ReceiveBuffer[63] != ((crc >> 8) & 0xFF))
                 return false;
@@ -490,9 +490,9 @@ namespace BelnoFen
             {
                 HidDeviceList[Index].Write(SendBuffer);
                 System.Threading.Thread.Sleep(5);
-                HidDeviceData Buff = HidDeviceList[Index].Read(250);
+                HidDeviceData hidData = HidDeviceList[Index].Read(250);
                 for (int i = 0; i < ReceiveBuffer.Length; i++)
-                    ReceiveBuffer[i] = Buff.Data[i];
+                    ReceiveBuffer[i] = hidData.Data[i];
                 HidDeviceList[Index].CloseDevice();
             }
             catch { HidDeviceList[Index].CloseDevice(); return 0; }
@@ -581,9 +581,9 @@ namespace BelnoFen
             try
             {
                 HidDeviceList[Index].Write(SendBuffer);
-                HidDeviceData Buff = HidDeviceList[Index].Read(250);
+                HidDeviceData hidData = HidDeviceList[Index].Read(250);
                 for (int i = 0; i < ReceiveBuffer.Length; i++)
-                    ReceiveBuffer[i] = Buff.Data[i];
+                    ReceiveBuffer[i] = hidData.Data[i];
                 HidDeviceList[Index].CloseDevice();
             }
             catch { HidDeviceList[Index].CloseDevice(); return 0; }

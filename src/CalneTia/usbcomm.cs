@@ -137,7 +137,7 @@ namespace CalneTia
 			try
 			{
 				HidDeviceList[Index].Write(sendData);
-				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
+				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read(250);
 				for (int i = 0; i < receiveData.Length; i++)
 					receiveData[i] = hidData.Data[i];
 				HidDeviceList[Index].CloseDevice();	
@@ -185,7 +185,7 @@ namespace CalneTia
 			sendData[2] = 1; //Partition ID
 			sendData[3] = 0x55;
 			for (int i = 4; i < 63; i++)
-				sendData[i] = 0xFF;
+				sendData[i] = (byte)QUANOMEX_PROTOCOL.NULL;
 
 			short crcResult = 0x55;
 			crcResult = calcCrc(ref crcResult, 1, sendData, 62);
@@ -198,7 +198,7 @@ namespace CalneTia
 			try
 			{
 				HidDeviceList[Index].Write(sendData);
-				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
+				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read(250);
 				for (int i = 0; i < receiveData.Length; i++)
 					receiveData[i] = hidData.Data[i];
 				HidDeviceList[Index].CloseDevice();			
@@ -268,14 +268,14 @@ namespace CalneTia
 
 			sendData[j++] = nbuffName;
 			for (int i = 0; i < nbuffName; i++)
-				sendData[j++] = (byte)buffName[i];
+				sendData[j++] = buffName[i];
 
 			sendData[j++] = nbuffData;
 			for (int i = 0; i < nbuffData; i++)
-				sendData[j++] = (byte)buffData[i];
+				sendData[j++] = buffData[i];
 
 			for (; j < 65; j++)
-				sendData[j] = 0xFF;
+				sendData[j] = (byte)QUANOMEX_PROTOCOL.NULL;
 			
 
 			if (SendFrame(ref sendData, ref receiveData, Index) != 1)
@@ -339,7 +339,7 @@ namespace CalneTia
 				sendData[j++] = Name[i];
 
 			for (; j < 65; j++)
-				sendData[j] = 0xFF;
+				sendData[j] = (byte)QUANOMEX_PROTOCOL.NULL;
 
 			crcResult = calcCrc(ref crcResult, 1, sendData, 64);
 
@@ -374,7 +374,7 @@ namespace CalneTia
 					if (sendCounter < BuffSize)
 						sendData[j] = Buff[sendCounter++];
 					else
-						sendData[j] = 0xFF;
+						sendData[j] = (byte)QUANOMEX_PROTOCOL.NULL;
 
 					j++;
 				}
@@ -393,9 +393,9 @@ namespace CalneTia
 				crcResult = calcCrc(ref crcResult, 1, receiveData, 64);
 
 				// Set Progress Bar
-				if ((int)(((sendCounter - 61) * 100) / BuffSize) > (int)(progress + 5))
+				if (((sendCounter - 61) * 100) / BuffSize > progress + 5)
 				{
-					progress = (int)(((sendCounter - 61) * 100) / BuffSize);
+					progress = ((sendCounter - 61) * 100) / BuffSize;
 					if (progressFunction != null)
 					{
 						progressFunction(progress);
@@ -415,7 +415,7 @@ namespace CalneTia
 				sendData[j++] = 0;
 
 				for (; j < 63; j++)
-					sendData[j] = 0xFF;
+					sendData[j] = (byte)QUANOMEX_PROTOCOL.NULL;
 
 				crcResult = calcCrc(ref crcResult, 1, sendData, 62);
 				sendData[63] = (byte)((crcResult >> 8) & 0xFF);
@@ -501,7 +501,7 @@ namespace CalneTia
 				sendData[j++] = Name[i];
 
 			for (; j < 65; j++)
-				sendData[j] = 0xFF;
+				sendData[j] = (byte)QUANOMEX_PROTOCOL.NULL;
 
 			crcResult = calcCrc(ref crcResult, 1, sendData, 64);
 
@@ -528,9 +528,9 @@ namespace CalneTia
 				}
 
                 // Set Progress Bar
-				if ((int)(((ReceiveCounter - 61) * 100) / BuffSize) > (int)(progress + 5))
+				if (((ReceiveCounter - 61) * 100) / BuffSize > progress + 5)
 				{
-					progress = (int)(((ReceiveCounter - 61) * 100) / BuffSize);
+					progress = ((ReceiveCounter - 61) * 100) / BuffSize;
 					if (progressFunction != null)
 					{
 						progressFunction(progress);
@@ -573,7 +573,7 @@ namespace CalneTia
 				HidDeviceList[Index].Write(SendBuffer);
 				Thread.Sleep(5);
 
-				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
+				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read(250);
 				for (int i = 0; i < ReceiveBuffer.Length; i++)
 					ReceiveBuffer[i] = hidData.Data[i];
 
@@ -647,9 +647,9 @@ namespace CalneTia
 				if (receiveData[1] == (byte)CommState.DeviceOK)
 				{
 					// Set Progress Bar
-					if ((int)(((j - 60) * 100) / BuffSize) > (int)(progress + 5))
+					if (((j - 60) * 100) / BuffSize > progress + 5)
 					{
-						progress = (int)(((j - 60) * 100) / BuffSize);
+						progress = ((j - 60) * 100) / BuffSize;
 						if (progressFunction != null)
 						{
 							progressFunction(progress);
@@ -702,7 +702,7 @@ namespace CalneTia
 			{
 				HidDeviceList[Index].Write(SendBuffer);
 					
-				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read((int)250);
+				HidLibrary.HidDeviceData hidData = HidDeviceList[Index].Read(250);
 				for (int i = 0; i < ReceiveBuffer.Length; i++)
 					ReceiveBuffer[i] = hidData.Data[i];
 

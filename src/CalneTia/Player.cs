@@ -11,7 +11,7 @@ namespace CalneTia
     public class Player
     {
         private ADPCMCodec codec = new ADPCMCodec("PlayerAuxcodec");
-        private ResourceManager m_ResourceManager = new ResourceManager("BelnoFen.App", Assembly.GetExecutingAssembly());
+        private ResourceManager m_ResourceManager = new ResourceManager("CalneTia.App", Assembly.GetExecutingAssembly());
         ArrayList StopOrderArray = new ArrayList();
         public  const uint SND_ASYNC = 0x0001;
         public  const uint SND_MEMORY = 0x0004;

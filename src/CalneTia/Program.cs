@@ -143,7 +143,7 @@ namespace CalneTia {
 
             usbMainInterface.Connect();
             byte[] b = new byte[1024];
-            short BaudRate = 0;
+            short deviceIndex = 0;
             foreach (HidLibrary.HidDevice HidDevice in usbMainInterface.HidDeviceList) {
                 bool isPlugged = false;
                 for (int i = 0; i < DB.PluggedSounders.Length; i++) {
@@ -153,8 +153,8 @@ namespace CalneTia {
                 }
                 if (!isPlugged) {
                     bool check = false;
-                    DB.AddSounder(new DB.USBDevice(check, HidDevice.DevicePath, HidDevice.Attributes.VendorHexId, HidDevice.Attributes.ProductHexId, "0", ref b, b.Length, BaudRate, programData));
-                    BaudRate++;
+                    DB.AddSounder(new DB.USBDevice(check, HidDevice.DevicePath, HidDevice.Attributes.VendorHexId, HidDevice.Attributes.ProductHexId, "0", ref b, b.Length, deviceIndex, programData));
+                    deviceIndex++;
                 }
             }
             if (DB.PluggedSounders.Length == 0) {
@@ -190,7 +190,7 @@ namespace CalneTia {
             }
             usbMainInterface.Connect();
             MainDB.ClearPluggedSounders();
-            short BaudRate = 0;
+            short deviceIndex = 0;
             foreach (HidLibrary.HidDevice HidDevice in usbMainInterface.HidDeviceList) {
                 byte i = 0;
                 bool isPlugged = false;
@@ -208,10 +208,10 @@ namespace CalneTia {
                     bool check = true;
 
                     // Send a dummy query before the ID request
-                    usbMainInterface.QUANOMEXProtocol_SendDummy(DummyTxLen, ref DummyTxBuffer, DummyRxLen, ref DummyRxBuffer, BaudRate);
+                    usbMainInterface.QUANOMEXProtocol_SendDummy(DummyTxLen, ref DummyTxBuffer, DummyRxLen, ref DummyRxBuffer, deviceIndex);
 
-                    if (usbMainInterface.QUANOMEXProtocol_GetID(ref DummyTxLen, ref DummyTxBuffer, ref DummyRxLen, ref DummyRxBuffer, BaudRate)) {
-                        byte[] MinorVersion = new byte[]{System.Convert.ToByte('G'), System.Convert.ToByte('C'), 
+                    if (usbMainInterface.QUANOMEXProtocol_GetID(ref DummyTxLen, ref DummyTxBuffer, ref DummyRxLen, ref DummyRxBuffer, deviceIndex)) {
+                        byte[] myfields = new byte[]{System.Convert.ToByte('G'), System.Convert.ToByte('C'), 
 													  System.Convert.ToByte('F'), System.Convert.ToByte('G')};
                         DummyTxBuffer[2] = 0;	// end of string
                         DummyRxBuffer[2] = 0;	// end of string
@@ -219,7 +219,7 @@ namespace CalneTia {
                         String s1 = System.Text.Encoding.UTF8.GetString(DummyRxBuffer, 0, DummyRxLen);
 
                         // Get the EEPROM data and dump it to the USB_DB
-                        usbMainInterface.QUANOMEXProtocol_GetDataStruct(ref b, b.Length, ref MinorVersion, MinorVersion.Length, BaudRate);
+                        usbMainInterface.QUANOMEXProtocol_GetDataStruct(ref b, b.Length, ref myfields, myfields.Length, deviceIndex);
 
                         for (int tmpi = 0; tmpi < this.dataGridViewPlugged.Rows.Count; tmpi++) {
                             if (HidDevice.DevicePath.Equals((string)this.dataGridViewPlugged.Rows[tmpi].Cells[5].EditedFormattedValue)) {
@@ -227,21 +227,21 @@ namespace CalneTia {
                             }
                         }
                         // Update the DB using the received buffer and the extra information (HID path and VID/PID)
-                        MainDB.AddSounder(new DB.USBDevice(check, HidDevice.DevicePath, HidDevice.Attributes.VendorHexId, HidDevice.Attributes.ProductHexId, "0", ref b, b.Length, BaudRate, programData));
+                        MainDB.AddSounder(new DB.USBDevice(check, HidDevice.DevicePath, HidDevice.Attributes.VendorHexId, HidDevice.Attributes.ProductHexId, "0", ref b, b.Length, deviceIndex, programData));
                     }
                     else {
                         // ID request failed, query the device instead
-                        usbMainInterface.Transmitt(0, ref i, ref b, b.Length, BaudRate);
+                        usbMainInterface.Transmitt(0, ref i, ref b, b.Length, deviceIndex);
                         for (int tmpi = 0; tmpi < this.dataGridViewPlugged.Rows.Count; tmpi++) {
                             if (HidDevice.DevicePath.Equals((string)this.dataGridViewPlugged.Rows[tmpi].Cells[5].EditedFormattedValue)) {
                                 check = (bool)this.dataGridViewPlugged.Rows[tmpi].Cells[6].EditedFormattedValue;
                             }
                         }
                         // Update the DB using the received buffer and the extra information (HID path and VID/PID)
-                        MainDB.AddSounder(new DB.USBDevice(check, HidDevice.DevicePath, HidDevice.Attributes.VendorHexId, HidDevice.Attributes.ProductHexId, "0", ref b, b.Length, BaudRate, programData));
+                        MainDB.AddSounder(new DB.USBDevice(check, HidDevice.DevicePath, HidDevice.Attributes.VendorHexId, HidDevice.Attributes.ProductHexId, "0", ref b, b.Length, deviceIndex, programData));
                     }
                 }
-                BaudRate++;
+                deviceIndex++;
             }
             if (usbMainInterface.HidDeviceList.Length == 0) {
                 MainDB.ClearPluggedSounders();
@@ -457,7 +457,7 @@ namespace CalneTia {
                 conf.TotalSize = TotalSize;
                 conf.TotalLength = TotalLength;
             }
-            if (ConvConfig.MinMemSize < 4000000) {
+            if (ConvConfig.MinMemSize < Constants.MaximumMemorySizeValue) {
                 this.labelConvMark500.Hide();
                 this.labelConv500.Hide();
                 this.labelConvMark4M.Hide();

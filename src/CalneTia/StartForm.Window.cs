@@ -173,8 +173,8 @@ namespace CalneTia
         ResourceManager m_ResourceManager = new ResourceManager("CalneTia.App", Assembly.GetExecutingAssembly());
 
         // Maximum memory configuration
-        private long MaximumMemorySizeValue = 4000000;
-        private byte MaximumLanguages = 5;
+        private long MaximumMemorySizeValue = Constants.MaximumMemorySizeValue;
+        private byte MaximumLanguages = Constants.MaximumLanguages;
 
         private ADPCMCodec AudioDecoder = new ADPCMCodec("");
 
@@ -300,7 +300,7 @@ namespace CalneTia
                 ExampleProjectsToolStripMenuItem2.Visible = true;
             }
 
-            MaximumLanguages = 5;
+            MaximumLanguages = Constants.MaximumLanguages;
 
             MainDB.Language = MaximumLanguages;
             MainDB.nLanguage = MaximumLanguages;

@@ -161,7 +161,6 @@ namespace CalneTia
         private DataGridViewTextBoxColumn DeviceUID;
 
 
-        //add-on
         private ContextMenuStrip contextMenuStrip_Add;
         private ToolStripMenuItem toolStripMenuItemAddDelete;
         private ToolStripMenuItem toolStripMenuItemAddEdit;
@@ -421,7 +420,7 @@ namespace CalneTia
                 pLang.TotalSize = TotalSizeLocal;
                 pLang.TotalLength = TotalLengthLocal;
             }
-            if (AddConfig.MinMemSize < 4000000)
+            if (AddConfig.MinMemSize < Constants.MaximumMemorySizeValue)
             {
                 labelAddMark500.Hide();
                 labelAdd500.Hide();
@@ -537,7 +536,7 @@ namespace CalneTia
                 DataGridViewComboBoxCell repeatCell = (DataGridViewComboBoxCell)dataGridViewAdd.Rows[Index].Cells[6];
                 if (Index == 2) // Test
                     AudioFile.Repeat = 0; // repeat only one time
-                repeatCell.Value = repeatCell.Items[(int)AudioFile.Repeat];
+                repeatCell.Value = repeatCell.Items[AudioFile.Repeat];
                 dataGridViewAdd[7, Index].Value = AudioFile.Encoded;
                 AudioFile.inputFileSize = GetFileSize(Add.AddWorkplacePath + AudioFile.inputFilePath);
                 AudioFile.encodedFileSize = GetFileSize(Add.AddWorkplacePath + AudioFile.encodedFilePath);

@@ -136,7 +136,7 @@ namespace BelnoFen
 			
 			BlockRead = false;
 
-			byte[] dadosbyte = GetMemByteData(0x332000, 3, 255, false);
+			byte[] dadosbyte = GetMemByteData(Defines.LOGGER_ADDRESS_LAST, 3, 255, false);
 			int memory_pointer = dadosbyte[0] * 65536 + dadosbyte[1] * 256 + dadosbyte[2];
 
 			string dados = GetMemData(memory_pointer, 4096, 255, false);
@@ -223,7 +223,7 @@ namespace BelnoFen
 			
 			BlockRead = false;
 
-			for (int i = 0x338000; i < 0x3FFFFF; i += 4096)
+			for (int i = 0x338000; i < Defines.LOGGER_END_ADDRESS; i += 4096)
 			{
 				string dados = GetMemData(i, 4096, 255, false);
 				string dados2 = dados.Replace("< ", "<");

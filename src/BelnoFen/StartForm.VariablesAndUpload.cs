@@ -114,7 +114,7 @@ namespace BelnoFen
 				for (int c = 0; c < 256; c++)
 				{
 					if (c < Dados.Length)
-						dataBuffer[c] = (byte)Dados[c];
+						dataBuffer[c] = Dados[c];
 					else
 						dataBuffer[c] = 0xFF;
 				}

@@ -691,7 +691,7 @@ namespace BelnoFen
             // Create the state object.
             StateObject state = new StateObject();
             state.workSocket = handler;
-            handler.BeginReceive(state.buffer, 0, 1024, 0,
+            handler.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0,
                 new AsyncCallback(ReadCallback), state);
         }
         public static void ReadCallback(IAsyncResult ar)
@@ -734,7 +734,7 @@ namespace BelnoFen
                 else
                 {
                     // Not all data received. Get more.
-                    handler.BeginReceive(state.buffer, 0, 1024, 0,
+                    handler.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0,
                     new AsyncCallback(ReadCallback), state);
                 }
             }
@@ -839,10 +839,10 @@ namespace BelnoFen
             BlockButtonsExcept(BlockOptions.None);
 
             // Read APNs
-            this.textBoxGPRS1.Text = GetMemData(52 * 256 * 256 + 144 * 256, 30);
-            this.textBoxGPRS2.Text = GetMemData(53 * 256 * 256, 30);
-            this.textBoxGPRS3.Text = GetMemData(52 * 256 * 256 + 176 * 256, 30);
-            string userString = GetMemData(53 * 256 * 256 + 16 * 256, 40);
+            this.textBoxGPRS1.Text = GetMemData(Defines.SERVER_GPRS1, 30);
+            this.textBoxGPRS2.Text = GetMemData(Defines.SERVER_GPRS2, 30);
+            this.textBoxGPRS3.Text = GetMemData(Defines.SERVER_GPRS3, 30);
+            string userString = GetMemData(Defines.APN, 40);
 
             // If there is APN for User 
             if (userString.Contains("*"))
@@ -879,12 +879,12 @@ namespace BelnoFen
             
             BlockButtonsExcept(BlockOptions.None);
             // Write APNs
-            SetDataMEM(textBoxGPRS1.Text, 52 * 256 * 256 + 144 * 256, 30);
-            SetDataMEM(textBoxGPRS2.Text, 53 * 256 * 256, 30);
-            SetDataMEM(textBoxGPRS3.Text, 52 * 256 * 256 + 176 * 256, 30);
+            SetDataMEM(textBoxGPRS1.Text, Defines.SERVER_GPRS1, 30);
+            SetDataMEM(textBoxGPRS2.Text, Defines.SERVER_GPRS2, 30);
+            SetDataMEM(textBoxGPRS3.Text, Defines.SERVER_GPRS3, 30);
             // If there is APN for user -> Write
             string userString = "*" + textBoxAPN.Text + "+" + textBoxUSER.Text + "+" + textBoxPASS.Text + "+";
-            SetDataMEM(userString, 53 * 256 * 256 + 16 * 256, 40);
+            SetDataMEM(userString, Defines.APN, 40);
             UnblockButtonsExcept(BlockOptions.None);
         }
 

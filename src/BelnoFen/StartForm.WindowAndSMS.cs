@@ -21,8 +21,8 @@ namespace BelnoFen
         
         private ResourceManager m_ResourceManager = new ResourceManager("BelnoFen.App", Assembly.GetExecutingAssembly());
 
-        private long MaximumMemorySizeValue = 4*1000*1000;
-        private byte MaximumLanguages = 1;
+        private long MaximumMemorySizeValue = Constants.MaximumMemorySizeValue;
+        private byte MaximumLanguages = Constants.MaximumLanguages;
 
         private ADPCMCodec                AudioDecoder = new ADPCMCodec("");
         private ToolTip                    toolTip2    = new ToolTip();
@@ -43,7 +43,7 @@ namespace BelnoFen
         public StartForm(String[] args)
         {
             InitializeComponent();
-            string argc = "";
+            string cultureName = "";
             Started = false;
 
             XmlSerializer SerializerObj = new XmlSerializer(typeof(ProgramData));
@@ -53,14 +53,14 @@ namespace BelnoFen
             
             if (args.Length > 0)
             {
-                argc = args[0];
-                if (!argc.Equals(""))
+                cultureName = args[0];
+                if (!cultureName.Equals(""))
                 {
-                    argc = argc.Replace("_", "-");
+                    cultureName = cultureName.Replace("_", "-");
                     try
                     {
                         programData.LastWorkspace = this.WorkspacePATH;
-                        programData.Idiom = argc;
+                        programData.Idiom = cultureName;
                         programData.Save(ProgramDataLocation + "\\ProgramData.xml");
                     }
                     catch
@@ -173,7 +173,7 @@ namespace BelnoFen
             
 
             //---Initialize Grids
-            MaximumLanguages = 1;
+            MaximumLanguages = Constants.MaximumLanguages;
             MainDB.Language = 1;
             MainDB.nLanguage = 1;
 
@@ -407,8 +407,8 @@ namespace BelnoFen
             BakState.ConvAllowUpdates           = Conv.AllowUpdates;
             BakState.buttonLoadConvEnabled      = buttonLoadConv.Enabled;
             BakState.dataGridViewConvReadOnly   = dataGridViewConv.ReadOnly;
-            BakState.buttonSMSWrite             = buttonReadConfigSMS.Enabled;
-            BakState.buttonSMSRead              = buttonWriteConfigSMS.Enabled;
+            BakState.buttonSMSRead              = buttonReadConfigSMS.Enabled;
+            BakState.buttonSMSWrite             = buttonWriteConfigSMS.Enabled;
             BakState.buttonInterfaceWrite       = buttonInterfaceWrite.Enabled;
             BakState.buttonInterfaceRead        = buttonInterfaceRead.Enabled;
 
@@ -449,8 +449,8 @@ namespace BelnoFen
             Conv.AllowUpdates                   = BakState.ConvAllowUpdates;
             buttonLoadConv.Enabled              = BakState.buttonLoadConvEnabled;
             dataGridViewConv.ReadOnly           = BakState.dataGridViewConvReadOnly;
-            buttonReadConfigSMS.Enabled         = BakState.buttonSMSWrite;
-            buttonWriteConfigSMS.Enabled        = BakState.buttonSMSRead;
+            buttonReadConfigSMS.Enabled         = BakState.buttonSMSRead;
+            buttonWriteConfigSMS.Enabled        = BakState.buttonSMSWrite;
             buttonInterfaceWrite.Enabled        = BakState.buttonInterfaceWrite;
             buttonInterfaceRead.Enabled         = BakState.buttonInterfaceRead;
 
@@ -581,10 +581,10 @@ namespace BelnoFen
                 nombre = "DES_XCF" + i.ToString();
                 if (MainDB.SMS_Config.Length < 50)
                 {
-                    DB.SMSConfig addSMS = new DB.SMSConfig("XCF" + i.ToString(), m_ResourceManager.GetString(nombre), "SMS Message", 0x300000 + ((i - 1) * 4096));
+                    DB.SMSConfig addSMS = new DB.SMSConfig("XCF" + i.ToString(), m_ResourceManager.GetString(nombre), "SMS Message", Defines.SMS_BASE_ADDRESS + ((i - 1) * 4096));
                     MainDB.AddSMS(addSMS);
                 }
-                dataGridViewSMS_1.Rows.Add("XCF" + i.ToString(), m_ResourceManager.GetString(nombre), MainDB.SMS_Config[i-1].SMS_MSG, 0x300000 + ((i - 1) * 4096));
+                dataGridViewSMS_1.Rows.Add("XCF" + i.ToString(), m_ResourceManager.GetString(nombre), MainDB.SMS_Config[i-1].SMS_MSG, Defines.SMS_BASE_ADDRESS + ((i - 1) * 4096));
 
             }
             Conv.AllowUpdates = updates;

@@ -120,8 +120,8 @@ namespace BelnoFen
                     if (usbMainInterface.QUANOMEXProtocol_GetID(ext_length, ref ext_buffer, int_length, ref int_buffer, cont1))
                     {
                         byte[] myfields = { System.Convert.ToByte('G'), System.Convert.ToByte('C'), System.Convert.ToByte('F'), System.Convert.ToByte('G') };
-                        ext_buffer[2] = (byte)0;
-                        int_buffer[2] = (byte)0;
+                        ext_buffer[2] = 0;
+                        int_buffer[2] = 0;
                         string Output = System.Text.Encoding.UTF8.GetString(ext_buffer, 0, ext_length);
                         string Output2 = System.Text.Encoding.UTF8.GetString(int_buffer, 0, int_length);
 
@@ -381,11 +381,11 @@ namespace BelnoFen
                 }
 
                 Int32 iCorrection = 5;
-                labelConvMark500.Left = (Int32)(progressBarConvCapacity.Left + (progressBarConvCapacity.Size.Width / 8) - iCorrection);
-                labelConv500.Left = (Int32)(labelConvMark500.Left - (labelConv500.Size.Width / 3));
+                labelConvMark500.Left = progressBarConvCapacity.Left + (progressBarConvCapacity.Size.Width / 8) - iCorrection;
+                labelConv500.Left = labelConvMark500.Left - (labelConv500.Size.Width / 3);
 
-                labelConvMark4M.Left = (Int32)(progressBarConvCapacity.Left + progressBarConvCapacity.Size.Width - iCorrection);
-                labelConv4M.Left = (Int32)(labelConvMark4M.Left - (labelConv4M.Size.Width / 3));
+                labelConvMark4M.Left = progressBarConvCapacity.Left + progressBarConvCapacity.Size.Width - iCorrection;
+                labelConv4M.Left = labelConvMark4M.Left - (labelConv4M.Size.Width / 3);
 
                 pt = (DataGridViewCheckBoxColumn)dataGridViewConv.Columns[7];
                 pt.HeaderText = m_ResourceManager.GetString("Encoded");
@@ -459,7 +459,7 @@ namespace BelnoFen
                 config.TotalLength = TotalLength;
             }
 
-            if (ConvConfig.MinMemSize < (Int64)(4 * Math.Pow(10, 6)))
+            if (ConvConfig.MinMemSize < Constants.MaximumMemorySizeValue)
             {
                 labelConvMark500.Hide();
                 labelConv500.Hide();
@@ -666,7 +666,7 @@ namespace BelnoFen
                 dataGridViewConv[(int)AudioFilesListViewColumns.PlayTone, Index].Value = AudioFile.PlayTone;
 
                 cbox = (DataGridViewComboBoxCell)dataGridViewConv.Rows[Index].Cells[(int)AudioFilesListViewColumns.Repeat];
-                cbox.Value = cbox.Items[(Int32)AudioFile.Repeat];
+                cbox.Value = cbox.Items[AudioFile.Repeat];
 
                 dataGridViewConv[(int)AudioFilesListViewColumns.Encoded, Index].Value = AudioFile.Encoded;
                 if (AudioFile.Encoded)

@@ -45,10 +45,8 @@ namespace BelnoFen
                 if (value == null)
                     return;
 
-                VersionItemClass[] loadedVersions = (VersionItemClass[])value;
-
                 VersionsList.Clear();
-                foreach (VersionItemClass versionItem in loadedVersions)
+                foreach (VersionItemClass versionItem in value)
                     VersionsList.Add(versionItem);
 			}
 		}

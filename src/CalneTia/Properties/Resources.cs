@@ -34,8 +34,8 @@ namespace CalneTia.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("memory", resourceCulture);
-                return (Bitmap)obj2;
+                object obj = ResourceManager.GetObject("memory", resourceCulture);
+                return (Bitmap)obj;
             }
         }
 
